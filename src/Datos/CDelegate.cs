@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Stockman.Datos
+{
+	internal class CDelegate
+	{
+	}
+}
