@@ -30,7 +30,7 @@ namespace Stockman
 				// The device number is read before the paths are built so Save stores this
 				// device's code.
 				sPDACOD = CDeviceCE.GetDeviceNumber() ;
-				sPath = Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase );
+				sPath = Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location );
 				sPath += "\\";
 				sPathETI = sPath + "eti\\";
 				sPathCFG = sPath + "cfg\\";

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using Stockman.Datos;
-using Microsoft.WindowsCE.Forms;
 
 namespace Stockman
 {

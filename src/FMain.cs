@@ -68,9 +68,9 @@ namespace Stockman
 			this.labelVER.Text = 388.ToString();
 					
 			this.csGLO.SckCLI = new ZSocket.Cliente(ZSocket.SCK_TIP.TCP);
-			this.csGLO.SckCLI.OnCliConectado += new ZSocket.ClienteConectado(CLI_OnCliConectado);
-			this.csGLO.SckCLI.OnCliMensaje += new ZSocket.ClienteMensaje(CLI_OnCliMensaje);
-			this.csGLO.SckCLI.OnCliError += new ZSocket.ClienteError(CLI_OnCliError);
+			this.csGLO.SckCLI.OnCliConectado += new ZSocket.Cliente.ClienteConectado(CLI_OnCliConectado);
+			this.csGLO.SckCLI.OnCliMensaje += new ZSocket.Cliente.ClienteMensaje(CLI_OnCliMensaje);
+			this.csGLO.SckCLI.OnCliError += new ZSocket.Cliente.ClienteError(CLI_OnCliError);
 			
 			// Deshabilitamos todos los Botones
 			this.pictureBoxENT.Enabled = false;
@@ -962,22 +962,22 @@ namespace Stockman
 									}
 									switch(csGLO.iFrmACT)
 									{
-										case (int)FrmACT.FrmSART:
+										case Global.FRM_SART:
 											this.Invoke(this.csGLO.FrmSART.EnvioUnix, false);
 											break;
-										case (int)FrmACT.FrmEART:
+										case Global.FRM_EART:
 											this.Invoke(this.csGLO.FrmEART.EnvioUnix, false);
 											break;
-										case (int)FrmACT.FrmEAN:
+										case Global.FRM_EAN:
 											this.Invoke(this.csGLO.FrmEAN.EnvioUnix, false);
 											break;
-										case (int)FrmACT.FrmUBI:
+										case Global.FRM_UBI:
 											this.Invoke(this.csGLO.FrmUBI.EnvioUnix, false);
 											break;
-										case (int)FrmACT.FrmSTK:
+										case Global.FRM_STK:
 											this.Invoke(this.csGLO.FrmSTK.EnvioUnix, false);
 											break;
-										case (int)FrmACT.FrmIMP:
+										case Global.FRM_IMP:
 											this.Invoke(this.csGLO.FrmIMP.EnvioUnix, false);
 											break;
 									}
@@ -990,22 +990,22 @@ namespace Stockman
 									}
 									switch(csGLO.iFrmACT)
 									{
-										case (int)FrmACT.FrmSART:
+										case Global.FRM_SART:
 											this.Invoke(this.csGLO.FrmSART.EnvioUnix, true);
 											break;
-										case (int)FrmACT.FrmEART:
+										case Global.FRM_EART:
 											this.Invoke(this.csGLO.FrmEART.EnvioUnix, true);
 											break;
-										case (int)FrmACT.FrmEAN:
+										case Global.FRM_EAN:
 											this.Invoke(this.csGLO.FrmEAN.EnvioUnix, true);
 											break;
-										case (int)FrmACT.FrmUBI:
+										case Global.FRM_UBI:
 											this.Invoke(this.csGLO.FrmUBI.EnvioUnix, true);
 											break;
-										case (int)FrmACT.FrmSTK:
+										case Global.FRM_STK:
 											this.Invoke(this.csGLO.FrmSTK.EnvioUnix, true);
 											break;
-										case (int)FrmACT.FrmIMP:
+										case Global.FRM_IMP:
 											this.Invoke(this.csGLO.FrmIMP.EnvioUnix, true);
 											break;
 									}

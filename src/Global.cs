@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Collections;
 using System.IO.IsolatedStorage;
-using Microsoft.WindowsCE.Forms;
 
 using Stockman.Control; 
 using Stockman.ZSocket; 
@@ -124,7 +123,7 @@ namespace Stockman
 
             // The data folders sit next to the executable and always end with a backslash, so file
             // names can be appended directly.
-            string sBaseDir     =   Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string sBaseDir     =   Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             sBaseDir                +=  @"\";
 
             sPath       = sBaseDir;

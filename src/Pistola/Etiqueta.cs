@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 
-using Microsoft.WindowsCE.Forms;
 
 namespace Stockman.Pistola
 {
