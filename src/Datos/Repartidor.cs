@@ -66,11 +66,8 @@ namespace Stockman.Datos
         string[] sREPDAT = sREP.Split('#');
         tTMP.sREPCOD = sREPDAT[0].Trim();
         tTMP.sREPNOM = sREPDAT[1].Trim();
-        if (sREPDAT.Length > 3)
-        {
-          tTMP.iULTORD = int.Parse(sREPDAT[2]);
-          tTMP.iULTIMP = int.Parse(sREPDAT[3]);
-        }
+        if (sREPDAT.Length > 2) tTMP.iULTORD = int.Parse(sREPDAT[2]);
+        if (sREPDAT.Length > 3) tTMP.iULTIMP = int.Parse(sREPDAT[3]);
         LstREP.Add(tTMP);
       }
       catch
