@@ -3,6 +3,8 @@ extern alias server;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -39,9 +41,14 @@ namespace StockmanMobile.Tests
             h.sTmp = Path.Combine(Path.GetTempPath(), "stk" + Guid.NewGuid().ToString("N"));
             h.DataDir = Path.Combine(h.sTmp, "data");
             h.OutDir = Path.Combine(h.sTmp, "out");
-            Copiar(Path.Combine(Raiz(), "stubs", "StockmanServer", "data"), h.DataDir);
-            h.Srv = new Servidor(0, h.DataDir, h.OutDir);
-            h.Srv.Start();
+            Copiar(BuscarDatos(), h.DataDir);
+            // The server starts once the window is up (as the user would connect from the toolbar):
+            // the connection FMain opens while it is built could answer before it has a handle.
+            TcpListener lPRT = new TcpListener(IPAddress.Loopback, 0);
+            lPRT.Start();
+            int iPRT = ((IPEndPoint)lPRT.LocalEndpoint).Port;
+            lPRT.Stop();
+            h.Srv = new Servidor(iPRT, h.DataDir, h.OutDir);
 
             string sDir = Path.GetDirectoryName(typeof(FMain).Assembly.Location);
             Directory.CreateDirectory(Path.Combine(sDir, "cfg"));
@@ -53,28 +60,38 @@ namespace StockmanMobile.Tests
                 "\nIMPCOD÷ETIQUETAS1\nIMPPAL÷PALETS1\nDIFDIA÷30\nSEGDIR÷" + Path.Combine(h.sTmp, "seg") + "/\nARTMAS÷False\n");
 
             ManualResetEvent evINI = new ManualResetEvent(false);
+            Exception eINI = null;
             h.hUI = new Thread(() =>
             {
+                try
+                {
                 System.Windows.Forms.Timer tmr = new System.Windows.Forms.Timer();
                 tmr.Interval = 50;
                 tmr.Tick += (o, e) => h.Contestar();
                 tmr.Start();
                 h.Frm = new FMain();
                 h.G = Get<Global>(h.Frm, "csGLO");
-                evINI.Set();
-                Application.Run(h.Frm);
+                h.Frm.Shown += (o, e) => evINI.Set();
+                }
+                catch (Exception e) { eINI = e; evINI.Set(); }
+                if (eINI == null) Application.Run(h.Frm);
             });
             h.hUI.SetApartmentState(ApartmentState.STA);
             h.hUI.IsBackground = true;
             h.hUI.Start();
-            evINI.WaitOne(20000);
+            if (!evINI.WaitOne(20000)) throw new TimeoutException("FMain did not start: " + string.Join("|", h.Mensajes));
+            if (eINI != null) throw eINI;
+            h.Srv.Start();
+            h.Ui(() => h.Frm.Conectar());
             return h;
         }
 
         /// <summary>Closes every message box the program shows, answering it with Respuesta.</summary>
         private void Contestar()
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Count > 0 ? Abiertos() : new Form[0]))
+            List<Form> lFRM = new List<Form>();
+            foreach (Form f in Application.OpenForms) lFRM.Add(f);
+            foreach (Form f in lFRM)
             {
                 if (f.GetType().Name != "MessageBoxForm" || lVIS.Contains(f)) continue;
                 lVIS.Add(f);
@@ -83,13 +100,6 @@ namespace StockmanMobile.Tests
                 DialogResult r = Respuesta(sTXT);
                 f.BeginInvoke((MethodInvoker)(() => f.DialogResult = r));
             }
-        }
-
-        private static IEnumerable<Form> Abiertos()
-        {
-            Form[] v = new Form[Application.OpenForms.Count];
-            Application.OpenForms.CopyTo(v, 0);
-            return v;
         }
 
         /// <summary>True when a message box with that text was shown.</summary>
@@ -170,7 +180,14 @@ namespace StockmanMobile.Tests
         {
             try
             {
-                if (Frm != null) Ui(() => Frm.Close());
+                // As the exit button, but ending only this window's thread (FMain_Closing ends the
+                // whole program).
+                if (Frm != null) Ui(() =>
+                {
+                    Frm.GetType().GetField("bSalir", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Frm, true);
+                    Frm.Desconectar();
+                    Application.ExitThread();
+                });
                 hUI.Join(10000);
             }
             catch { }
@@ -178,14 +195,19 @@ namespace StockmanMobile.Tests
             try { Directory.Delete(sTmp, true); } catch { }
         }
 
-        private static string Raiz()
+        /// <summary>The data folder of the server replacement in this checkout.</summary>
+        public static string BuscarDatos()
         {
-            string s = Path.GetDirectoryName(typeof(AppHost).Assembly.Location);
-            while (!Directory.Exists(Path.Combine(s, "stubs"))) s = Path.GetDirectoryName(s);
-            return s;
+            DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            for (; d != null; d = d.Parent)
+            {
+                string s = Path.Combine(d.FullName, "stubs", "StockmanServer", "data");
+                if (Directory.Exists(s)) return s;
+            }
+            throw new DirectoryNotFoundException("stubs/StockmanServer/data");
         }
 
-        private static void Copiar(string sORI, string sDES)
+        public static void Copiar(string sORI, string sDES)
         {
             Directory.CreateDirectory(sDES);
             foreach (string f in Directory.GetFiles(sORI)) File.Copy(f, Path.Combine(sDES, Path.GetFileName(f)));

@@ -23,7 +23,7 @@ namespace StockmanMobile.Tests
         public ServerTests()
         {
             sTMP = Path.Combine(Path.GetTempPath(), "stockman-server-" + Guid.NewGuid().ToString("N"));
-            Copiar(BuscarDatos(), Path.Combine(sTMP, "data"));
+            AppHost.Copiar(AppHost.BuscarDatos(), Path.Combine(sTMP, "data"));
             srv = new Servidor(0, Path.Combine(sTMP, "data"), Path.Combine(sTMP, "out"));
             srv.Start();
         }
@@ -122,22 +122,5 @@ namespace StockmanMobile.Tests
             }
         }
 
-        private static string BuscarDatos()
-        {
-            DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            for (; d != null; d = d.Parent)
-            {
-                string s = Path.Combine(d.FullName, "stubs", "StockmanServer", "data");
-                if (Directory.Exists(s)) return s;
-            }
-            throw new DirectoryNotFoundException("stubs/StockmanServer/data");
-        }
-
-        private static void Copiar(string sORG, string sDES)
-        {
-            Directory.CreateDirectory(sDES);
-            foreach (string f in Directory.GetFiles(sORG)) File.Copy(f, Path.Combine(sDES, Path.GetFileName(f)));
-            foreach (string d in Directory.GetDirectories(sORG)) Copiar(d, Path.Combine(sDES, Path.GetFileName(d)));
-        }
     }
 }
