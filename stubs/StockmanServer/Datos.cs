@@ -92,6 +92,13 @@ namespace StockmanServer
             return Directory.Exists(d) ? Directory.GetFiles(d, "*.svg") : new string[0];
         }
 
+        /// <summary>The files put in a folder of the data (act/: program updates, env/: files for the device).</summary>
+        public string[] Ficheros(string sDIR)
+        {
+            string d = Path.Combine(sDAT, sDIR);
+            return Directory.Exists(d) ? Directory.GetFiles(d) : new string[0];
+        }
+
         public void Anotar(string sTXT)
         {
             Directory.CreateDirectory(sOUT);

@@ -124,6 +124,14 @@ namespace StockmanServer
                     }
                     break;
                 case "@APA>":
+                    // An update waiting in data/act/ for the program named is sent to it.
+                    foreach (string f in dat.Ficheros("act"))
+                        if ((d.TryGetValue("APP", out s) ? s : "").StartsWith(Path.GetFileName(f) + "#"))
+                        {
+                            cli.Enviar("@ACT>©NOM÷" + Path.GetFileName(f), File.ReadAllBytes(f));
+                            Log("sent update " + Path.GetFileName(f));
+                        }
+                    break;
                 case "@ENV<":
                 case "@ACT<":
                     break;
@@ -171,6 +179,10 @@ namespace StockmanServer
             this.sUSU = sUSU;
             Enviar("@CON<©CNX÷OKI©SES÷" + iSES + "©VER÷" + VERSION + "©TLN÷NO");
             Enviar("@LIS>©IMP÷" + string.Join("~", lIMP) + "©USU÷" + string.Join("~", lUSU));
+            // Files waiting in data/env/ go to the device, numbered.
+            int iNUM = 0;
+            foreach (string f in dat.Ficheros("env"))
+                cli.Enviar("@ENV>©NOM÷" + Path.GetFileName(f) + "©NUM÷" + (++iNUM), File.ReadAllBytes(f));
             Log("login '" + sUSU + "' (" + sORD + ")");
         }
 

@@ -35,13 +35,14 @@ namespace StockmanMobile.Tests
         private readonly HashSet<Form> lVIS = new HashSet<Form>();
 
         /// <summary>The settings the configuration screen would write, for user sUSU.</summary>
-        public static AppHost Start(string sUSU = "ANA", string sEJE = "2026")
+        public static AppHost Start(string sUSU = "ANA", string sEJE = "2026", Action<string> fDATOS = null)
         {
             AppHost h = new AppHost();
             h.sTmp = Path.Combine(Path.GetTempPath(), "stk" + Guid.NewGuid().ToString("N"));
             h.DataDir = Path.Combine(h.sTmp, "data");
             h.OutDir = Path.Combine(h.sTmp, "out");
             Copiar(BuscarDatos(), h.DataDir);
+            if (fDATOS != null) fDATOS(h.DataDir);
             // The server starts once the window is up (as the user would connect from the toolbar):
             // the connection FMain opens while it is built could answer before it has a handle.
             TcpListener lPRT = new TcpListener(IPAddress.Loopback, 0);
@@ -54,6 +55,7 @@ namespace StockmanMobile.Tests
             Directory.CreateDirectory(Path.Combine(sDir, "cfg"));
             Directory.CreateDirectory(Path.Combine(sDir, "eti"));
             Directory.CreateDirectory(Path.Combine(sDir, "act"));
+            foreach (string f in Directory.GetFiles(Path.Combine(sDir, "act"))) File.Delete(f);
             File.WriteAllText(Path.Combine(sDir, "cfg", "stockman.cfg"),
                 "SERIPE÷127.0.0.1\nSERPOR÷" + h.Srv.Port + "\nUSUCOD÷" + sUSU + "\nEJETRA÷" + sEJE +
                 "\nETIREP÷reparto.svg\nETIASO÷reparto.svg\nETIEAN÷articulo.svg\nETIPAL÷palet.svg" +
