@@ -66,8 +66,8 @@ namespace Stockman
 
         public void Inicio()
         {
-            // The OK button always ends up enabled here; the connection check cannot change that.
-            toolBarButtonOKI.Enabled = true;
+            // OK starts disabled; only a connection enables it.
+            toolBarButtonOKI.Enabled = false;
             if (csGLO.SckCLI.Conectado)
                 toolBarButtonOKI.Enabled = csGLO.SckCLI.Conectado;
 

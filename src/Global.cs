@@ -811,11 +811,10 @@ namespace Stockman
                     else
                     {
 
-                        // The log line still takes its order number from csPED, even though the
-                        // record above is keyed to the load.
+                        // The log line names the load, as the record above does.
                         sLOG = csEMP.tEMP.sEMPCOD + "#"
                                         + csCFG.sUSUCOD + "#"
-                                        + csPED.tPED.sPEDNUM + "#"
+                                        + csCAR.tCAR.sCARNUM + "#"
                                         + tART.sPEDLIN + "#"
                                         + tART.sARTCOD + "#"
                                         + tART.sARTDES + "#"
