@@ -1164,7 +1164,7 @@ namespace Stockman
 			this.labelPEDNUM.ForeColor = System.Drawing.Color.Blue;
 			this.labelPEDNUM.Location = new System.Drawing.Point(73, 39);
 			this.labelPEDNUM.Name = "labelPEDNUM";
-			this.labelPEDNUM.Size = new System.Drawing.Size(82, 15);
+			this.labelPEDNUM.Size = new System.Drawing.Size(82, 19);
 			this.labelPEDNUM.Text = "0";
 			// 
 			// label9
