@@ -89,6 +89,9 @@ namespace Stockman
 			// Necesario para admitir el Diseñador de Windows Forms
 			//
 			InitializeComponent();			
+			// Mono gives a DateTimePicker an empty Text until its handle exists, and the date is
+			// read from Text while this picker may still sit unseen on the supplier tab.
+			IntPtr hSER = dateTimePickerSER.Handle;
 			// On screens wider than 240 pixels, larger icons are loaded. The image order must
 			// match the ImageIndex values used by the toolbar and the state column.
 			if (Screen.PrimaryScreen.WorkingArea.Width > 240) {
