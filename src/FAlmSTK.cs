@@ -264,8 +264,9 @@ namespace Stockman
 						kux=bux*rART.iARTUCJ;
 
 						// Whole boxes plus a remainder produce two rows for the same article:
-						// first the boxes row (bux boxes, kux units), then a second row below with
-						// bul=0 and only the loose units.
+						// first the boxes row (bux boxes, kux units, the kilos), then a second row
+						// below with bul=0, only the loose units and no kilos, so that adding the
+						// rows up gives the article's kilos once.
 						if (bux>0 && uux!=0)
 						{
 							if (kux<0) img=2;
@@ -289,6 +290,7 @@ namespace Stockman
 
 							bul=0;
 							uni=uux;
+							fkg=0;
 						}
 						else
 						{

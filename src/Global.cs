@@ -919,9 +919,8 @@ namespace Stockman
         }
         
         /// <summary>
-        /// Sends a stock movement at location sCOD for each marked line. sCOD and sTIP are appended
-        /// without padding, so the caller has to supply them already at the widths the layout
-        /// expects (15 and 1).
+        /// Sends a stock movement at location sCOD for each marked line. sCOD is padded to the 15
+        /// places the layout reserves; sTIP is appended as given, one character.
         /// </summary>
         public bool OUT_AlmSTK(string sTIP, string sCOD)
         {
@@ -935,7 +934,7 @@ namespace Stockman
 
                     if(tART.bARTOKI){   
                         sLLM    =   "";
-                        sLLM    +=  sCOD;                                       //  ubicación       a_ubi       cha X(15)   Ubicación
+                        sLLM    +=  csFOR.StrToStr(sCOD,15);                    //  ubicación       a_ubi       cha X(15)   Ubicación
                         sLLM    +=  sTIP;                                       //                  a_tipo      chr X(01)   Tipo Entrada o Salida
                         // The literal fillers keep the later fields at fixed offsets. After the
                         // underscore replacement below, they travel as underscores.
