@@ -1,0 +1,195 @@
+extern alias server;
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Stockman;
+using Servidor = server::StockmanServer.Servidor;
+
+// The program keeps its settings and templates beside its assembly: one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace StockmanMobile.Tests
+{
+    /// <summary>
+    /// Runs the program as Main runs it (FMain on its own UI thread) against the server replacement,
+    /// hosted in-process on a free loopback port with a temporary copy of its data. Message boxes
+    /// are answered by Respuesta and their texts kept in Mensajes.
+    /// </summary>
+    public sealed class AppHost : IDisposable
+    {
+        public Servidor Srv;
+        public FMain Frm;
+        public Global G;
+        public string DataDir, OutDir;
+        public readonly List<string> Mensajes = new List<string>();
+        public Func<string, DialogResult> Respuesta = s => DialogResult.No;
+
+        private string sTmp;
+        private Thread hUI;
+        private readonly HashSet<Form> lVIS = new HashSet<Form>();
+
+        /// <summary>The settings the configuration screen would write, for user sUSU.</summary>
+        public static AppHost Start(string sUSU = "ANA", string sEJE = "2026")
+        {
+            AppHost h = new AppHost();
+            h.sTmp = Path.Combine(Path.GetTempPath(), "stk" + Guid.NewGuid().ToString("N"));
+            h.DataDir = Path.Combine(h.sTmp, "data");
+            h.OutDir = Path.Combine(h.sTmp, "out");
+            Copiar(Path.Combine(Raiz(), "stubs", "StockmanServer", "data"), h.DataDir);
+            h.Srv = new Servidor(0, h.DataDir, h.OutDir);
+            h.Srv.Start();
+
+            string sDir = Path.GetDirectoryName(typeof(FMain).Assembly.Location);
+            Directory.CreateDirectory(Path.Combine(sDir, "cfg"));
+            Directory.CreateDirectory(Path.Combine(sDir, "eti"));
+            Directory.CreateDirectory(Path.Combine(sDir, "act"));
+            File.WriteAllText(Path.Combine(sDir, "cfg", "stockman.cfg"),
+                "SERIPE÷127.0.0.1\nSERPOR÷" + h.Srv.Port + "\nUSUCOD÷" + sUSU + "\nEJETRA÷" + sEJE +
+                "\nETIREP÷reparto.svg\nETIASO÷reparto.svg\nETIEAN÷articulo.svg\nETIPAL÷palet.svg" +
+                "\nIMPCOD÷ETIQUETAS1\nIMPPAL÷PALETS1\nDIFDIA÷30\nSEGDIR÷" + Path.Combine(h.sTmp, "seg") + "/\nARTMAS÷False\n");
+
+            ManualResetEvent evINI = new ManualResetEvent(false);
+            h.hUI = new Thread(() =>
+            {
+                System.Windows.Forms.Timer tmr = new System.Windows.Forms.Timer();
+                tmr.Interval = 50;
+                tmr.Tick += (o, e) => h.Contestar();
+                tmr.Start();
+                h.Frm = new FMain();
+                h.G = Get<Global>(h.Frm, "csGLO");
+                evINI.Set();
+                Application.Run(h.Frm);
+            });
+            h.hUI.SetApartmentState(ApartmentState.STA);
+            h.hUI.IsBackground = true;
+            h.hUI.Start();
+            evINI.WaitOne(20000);
+            return h;
+        }
+
+        /// <summary>Closes every message box the program shows, answering it with Respuesta.</summary>
+        private void Contestar()
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Count > 0 ? Abiertos() : new Form[0]))
+            {
+                if (f.GetType().Name != "MessageBoxForm" || lVIS.Contains(f)) continue;
+                lVIS.Add(f);
+                string sTXT = Get<string>(f, "msgbox_text");
+                lock (Mensajes) Mensajes.Add(sTXT);
+                DialogResult r = Respuesta(sTXT);
+                f.BeginInvoke((MethodInvoker)(() => f.DialogResult = r));
+            }
+        }
+
+        private static IEnumerable<Form> Abiertos()
+        {
+            Form[] v = new Form[Application.OpenForms.Count];
+            Application.OpenForms.CopyTo(v, 0);
+            return v;
+        }
+
+        /// <summary>True when a message box with that text was shown.</summary>
+        public bool Visto(string sTXT)
+        {
+            lock (Mensajes) return Mensajes.Exists(m => m != null && m.Contains(sTXT));
+        }
+
+        /// <summary>Runs a on the UI thread, as the user's tap would.</summary>
+        public void Ui(Action a)
+        {
+            Frm.Invoke((MethodInvoker)(() => a()));
+        }
+
+        public T Ui<T>(Func<T> f)
+        {
+            T r = default(T);
+            Ui(() => { r = f(); });
+            return r;
+        }
+
+        /// <summary>Waits until the condition holds on the UI thread.</summary>
+        public bool Esperar(Func<bool> fCND, int iMS = 15000)
+        {
+            DateTime dFIN = DateTime.Now.AddMilliseconds(iMS);
+            while (DateTime.Now < dFIN)
+            {
+                if (Ui(fCND)) return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        /// <summary>Connected and logged in, then picks company sEMP in the main window.</summary>
+        public void Empresa(string sEMP)
+        {
+            if (!Esperar(() => G.SckCLI.Validado && Get<ComboBox>(Frm, "comboBoxEMP").Items.Count > 0))
+                throw new Exception("no company list");
+            Ui(() =>
+            {
+                ComboBox cb = Get<ComboBox>(Frm, "comboBoxEMP");
+                foreach (string s in cb.Items) if (s.StartsWith(sEMP + "-")) cb.Text = s;
+            });
+        }
+
+        /// <summary>Picks a company and waits for its tables (articles are the last to load).</summary>
+        public void Cargar(string sEMP)
+        {
+            Empresa(sEMP);
+            if (!Esperar(() => G.tbART.Count > 0 && Get<ProgressBar>(Frm, "progressBarTB").Value == 15000))
+                throw new Exception("tables not loaded");
+        }
+
+        public static T Get<T>(object o, string sNOM)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(sNOM, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, sNOM);
+        }
+
+        /// <summary>Calls a handler of a screen (a tap or a key) by its name.</summary>
+        public static object Call(object o, string sNOM, params object[] vARG)
+        {
+            return o.GetType().GetMethod(sNOM, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Invoke(o, vARG);
+        }
+
+        /// <summary>The lines of a data file of the server replacement.</summary>
+        public string[] Datos(string sFIL)
+        {
+            return File.ReadAllLines(Path.Combine(DataDir, sFIL));
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (Frm != null) Ui(() => Frm.Close());
+                hUI.Join(10000);
+            }
+            catch { }
+            Srv.Stop();
+            try { Directory.Delete(sTmp, true); } catch { }
+        }
+
+        private static string Raiz()
+        {
+            string s = Path.GetDirectoryName(typeof(AppHost).Assembly.Location);
+            while (!Directory.Exists(Path.Combine(s, "stubs"))) s = Path.GetDirectoryName(s);
+            return s;
+        }
+
+        private static void Copiar(string sORI, string sDES)
+        {
+            Directory.CreateDirectory(sDES);
+            foreach (string f in Directory.GetFiles(sORI)) File.Copy(f, Path.Combine(sDES, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(sORI)) Copiar(d, Path.Combine(sDES, Path.GetFileName(d)));
+        }
+    }
+}
