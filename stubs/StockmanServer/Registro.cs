@@ -31,27 +31,20 @@ namespace StockmanServer
             6, 6, 6,               // 25 LOTFAB, 26 LOTMAX, 27 LOTCAD
             5, 9 };                // 28 ALBNUM, 29 PORIMP x100
 
-        // OUT_AlmSTK; the first field (location) is 15 wide, see Cortar.
+        // OUT_AlmSTK; the first field (location) is 15 wide.
         public static readonly int[] STK = {
             15, 1, 1, 5, 20, 12, 3, // 0 UBICACION, 1 TIPO, 2 -, 3 ARTCOD, 4 EANCOD, 5 LOTE, 6 -
             6, 6, 6,               // 7 LOTCAD, 8 LOTFAB, 9 LOTMAX
             5, 6, 11, 15 };        // 10 BULSER, 11 UNISER (units), 12 KILSER x1000, 13 USUCOD
 
         /// <summary>
-        /// Cuts a record into trimmed fields ('_' back to ' '); null when it is too short. For the
-        /// stock layout the location takes whatever the rest leaves, so a client that still sends
-        /// it unpadded is read too.
+        /// Cuts a record into trimmed fields ('_' back to ' ') by position, as the host reads it;
+        /// null when it is too short.
         /// </summary>
         public static string[] Cortar(string sREG, int[] vLON)
         {
             if (sREG.EndsWith("#")) sREG = sREG.Substring(0, sREG.Length - 1);
-            int[] v = (int[])vLON.Clone();
-            if (vLON == STK)
-            {
-                int iRES = 0;
-                for (int i = 1; i < v.Length; i++) iRES += v[i];
-                if (sREG.Length - iRES > 0) v[0] = sREG.Length - iRES;
-            }
+            int[] v = vLON;
             int iTOT = 0;
             foreach (int x in v) iTOT += x;
             if (sREG.Length < iTOT) return null;
