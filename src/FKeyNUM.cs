@@ -56,6 +56,20 @@ namespace Stockman
 		#endregion
 
 		#region Funciones Privadas
+		/// <summary>
+		/// Callers show the keypad from inside their control's GotFocus handler. Mono focuses a form
+		/// as it shows it, and its Focus then hands the focus straight back to the control, which
+		/// would run the handler's second half at once; the keypad is disabled while it shows, so it
+		/// takes the focus only once that handler has returned.
+		/// </summary>
+		protected override void SetVisibleCore(bool value)
+		{
+			this.Enabled = false;
+			base.SetVisibleCore(value);
+			this.Enabled = true;
+			if (value) this.BeginInvoke((MethodInvoker)delegate { if (this.Visible) this.Focus(); });
+		}
+
 		private void Tecla(string sTEC)
 		{
 			string sVAL = bNUE ? "" : labelVAL.Text;

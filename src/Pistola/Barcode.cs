@@ -34,7 +34,7 @@ namespace Stockman.Pistola
             { if (sCOD[7].ToString() == DigitoEan8(sCOD.Substring(0,7))) sRES = BAR_EAN8;} break;
 
 			case 12: 
-            { if (sCOD[11].ToString() == DigitoEan13(sCOD.Substring(0,11))) sRES = BAR_EAN12;} break;
+            { if (sCOD[11].ToString() == DigitoEan8(sCOD.Substring(0,11))) sRES = BAR_EAN12;} break;
 
 			case 13:                        
             { if (sCOD[12].ToString() == DigitoEan13(sCOD.Substring(0,12))) sRES = BAR_EAN13;} break;

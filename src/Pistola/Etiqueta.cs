@@ -152,8 +152,9 @@ namespace Stockman.Pistola
 
         /// <summary>
         /// Builds an SSCC (00) text from the first 8 of the 14 padded product digits plus a
-        /// 9-character timestamp, then a check value. Without a product code it returns "". Two
-        /// pallets labelled within the same timestamp value get the same code.
+        /// 9-digit timestamp (MMddHHmm and the tens of the seconds), then its check digit. Without
+        /// a product code it returns "". Two pallets labelled within the same timestamp value get
+        /// the same code.
         /// </summary>
         public string CodigoEanPAL()
         {
@@ -161,22 +162,10 @@ namespace Stockman.Pistola
 
             if (csGLO.csPIS.tPIS.sEANCOD != "")
             {
-                string s1 = CerosAntes(csGLO.csPIS.tPIS.sEANCOD, 14).Substring(0, 8) + DateTime.Now.ToString("MMddHHmms");
-                int iSum = 0;
-                for (int q = 0; q < s1.Length; q++)
-                {
-                    // Even positions are weighted 1 and odd positions 3, and the check value is 10
-                    // minus the sum modulo 10.
-                    if (q % 2 == 0)
-                    {
-                        iSum += Convert.ToInt32(s1[q]);
-                    }
-                    else
-                    {
-                        iSum += Convert.ToInt32(s1[q]) * 3;
-                    }
-                }
-                sAUX = "(00)" + s1 + (10 - iSum % 10);
+                string s1 = CerosAntes(csGLO.csPIS.tPIS.sEANCOD, 14).Substring(0, 8) + DateTime.Now.ToString("MMddHHmmss").Substring(0, 9);
+                // The 17 digits are weighted 3,1,3… from the left, as for every GS1 code of odd
+                // length, so the check digit is the one DigitoEan8 computes.
+                sAUX = "(00)" + s1 + Barcode.DigitoEan8(s1);
             }
 
             return sAUX;

@@ -151,8 +151,9 @@ namespace Stockman.Pistola
 		/// (10) lot, (11)/(13) production or packing date, (15) best before, (17) expiry,
 		/// (30) units, (37) boxes, (310n) net kilos with n decimals. Variable fields end at GS or
 		/// at the ']' that Etiqueta writes; the brackets of the printed text are skipped. The item
-		/// resolves through tbEAN (GTIN-14, then without its leading zeros). Null when an
-		/// identifier is unknown, a field is short, or the item is not in the table.
+		/// resolves through tbEAN (GTIN-14, then without its leading zeros) and brings the
+		/// barcode's quantities where the code has none. Null when an identifier is unknown, a
+		/// field is short, or the item is not in the table.
 		/// </summary>
 		private TPistola Ean128(string sCOD)
 		{
@@ -205,10 +206,19 @@ namespace Stockman.Pistola
 					tEAN = csGLO.tbEAN.Leer(sEAN);
 				}
 				if (tEAN == null) return null;
-				tPIS.sEANCOD = sEAN;
-				tPIS.sARTCOD = tEAN.sARTCOD;
-				TART tART = csGLO.tbART.Leer(tEAN.sARTCOD);
-				if (tART != null) Articulo(tPIS, tART);
+				// The barcode's quantities, unless the code carries its own.
+				TPistola tAI = tPIS;
+				tPIS = Barra(tEAN, sEAN);
+				tPIS.sEANLOT = tAI.sEANLOT;
+				tPIS.sEANFAB = tAI.sEANFAB;
+				tPIS.sEANMAX = tAI.sEANMAX;
+				tPIS.sEANCAD = tAI.sEANCAD;
+				if (tAI.iEANBUL != 0) tPIS.iEANBUL = tAI.iEANBUL;
+				if (tAI.iEANUNI != 0) tPIS.iEANUNI = tAI.iEANUNI;
+				if (tAI.fEANKIL != 0) tPIS.fEANKIL = tAI.fEANKIL;
+				// Palé: cuenta cajas, las unidades salen del formato
+				tPIS.bPAL = tAI.bPAL;
+				if (tPIS.bPAL) tPIS.iEANUNI = 0;
 			}
 			tPIS.b128 = true;
 			return tPIS;
