@@ -1,0 +1,236 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Stockman;
+using Xunit;
+
+namespace StockmanMobile.Tests
+{
+    /// <summary>
+    /// Goods out (routes, orders, picking, loading sheets, delivery labels) as the program joins
+    /// them, against the server replacement on loopback.
+    /// </summary>
+    public class GoodsOutTests
+    {
+        private static T F<T>(object o, string s) { return AppHost.Get<T>(o, s); }
+
+        /// <summary>Company 01, then the routes with orders to serve from 10 to 13/12/2026.</summary>
+        private static AppHost Rutas()
+        {
+            AppHost h = AppHost.Start();
+            h.Cargar("01");
+            h.Ui(() =>
+            {
+                h.G.FSalRUTShow();
+                h.G.FrmSRUT.dateTimePickerD.Value = new DateTime(2026, 12, 10);
+                h.G.FrmSRUT.dateTimePickerH.Value = new DateTime(2026, 12, 13);
+                AppHost.Call(h.G.FrmSRUT, "Buscar");
+            });
+            Assert.True(h.Esperar(() => F<ListView>(h.G.FrmSRUT, "listViewRUT").Items.Count == 2));
+            return h;
+        }
+
+        /// <summary>Taps the row of list sLST that shows sTXT, as the user's finger would.</summary>
+        private static void Tocar(AppHost h, Form f, string sLST, string sTXT)
+        {
+            h.Ui(() =>
+            {
+                foreach (ListViewItem i in F<ListView>(f, sLST).Items)
+                    foreach (ListViewItem.ListViewSubItem s in i.SubItems)
+                        if (s.Text == sTXT) { i.Selected = true; return; }
+                throw new Exception(sTXT + " not in " + sLST);
+            });
+        }
+
+        private static void Boton(AppHost h, Form f, string sBTN)
+        {
+            h.Ui(() => AppHost.Call(f, "toolBarMNU_ButtonClick", null, new ToolBarButtonClickEventArgs(F<ToolBarButton>(f, sBTN))));
+        }
+
+        /// <summary>The route's orders, then one of them opened for picking with its lines loaded.</summary>
+        private static AppHost Pedido(string sRUT, string sPED)
+        {
+            AppHost h = Rutas();
+            Tocar(h, h.G.FrmSRUT, "listViewRUT", sRUT);
+            Assert.True(h.Esperar(() => h.G.FrmSPED.Visible && F<ListView>(h.G.FrmSPED, "listViewPED").Items.Count > 1));
+            Tocar(h, h.G.FrmSPED, "listViewPED", sPED);
+            Assert.True(h.Esperar(() => h.G.FrmSART.Visible && h.G.csART.bFIN));
+            return h;
+        }
+
+        private static void Reparto(AppHost h, int iORD, int iBTS)
+        {
+            h.Ui(() =>
+            {
+                F<NumericUpDown>(h.G.FrmSART, "numericUpDownORD").Value = iORD;
+                F<NumericUpDown>(h.G.FrmSART, "numericUpDownBTS").Value = iBTS;
+            });
+        }
+
+        private static string[] Registro(AppHost h, string sFIL, int iCAM, string sNUM)
+        {
+            foreach (string s in h.Datos(Path.Combine("01", sFIL)))
+            {
+                string[] v = s.Split('#');
+                if (v[iCAM] == sNUM) return v;
+            }
+            return null;
+        }
+
+        private static string Log(AppHost h)
+        {
+            string s = Path.Combine(h.OutDir, "log.txt");
+            return File.Exists(s) ? File.ReadAllText(s) : "";
+        }
+
+        [Fact]
+        public void RoutesOfADateRangeOpenTheirOrdersFilteredBySectionAndState()
+        {
+            using (AppHost h = Rutas())
+            {
+                Assert.Equal("3", F<ListView>(h.G.FrmSRUT, "listViewRUT").Items[0].SubItems[2].Text);
+                Assert.Equal("2", F<ListView>(h.G.FrmSRUT, "listViewRUT").Items[0].SubItems[3].Text);
+                Tocar(h, h.G.FrmSRUT, "listViewRUT", "R01");
+                ListView lv = F<ListView>(h.G.FrmSPED, "listViewPED");
+                // Two orders to serve and the end-of-list row; the completed one shows on the toggle.
+                Assert.True(h.Esperar(() => h.G.FrmSPED.Visible && lv.Items.Count == 3));
+                Assert.False(h.G.FrmSRUT.Visible);
+                Boton(h, h.G.FrmSPED, "toolBarButtonFIL");
+                Assert.Equal(4, h.Ui(() => lv.Items.Count));
+                h.Ui(() => h.G.FrmSPED.comboBoxSEC.Text = "SE-Secos");
+                Assert.Equal("500002", h.Ui(() => lv.Items[0].SubItems[2].Text));
+                Assert.Equal(2, h.Ui(() => lv.Items.Count));
+                // Closing the orders goes back to the routes.
+                h.Ui(() => h.G.FrmSPED.Close());
+                Assert.True(h.Esperar(() => h.G.FrmSRUT.Visible && !h.G.FrmSPED.Visible));
+            }
+        }
+
+        [Fact]
+        public void ACollectionOrderOpensLocked()
+        {
+            using (AppHost h = Pedido("R02", "500004"))
+            {
+                Assert.False(h.Ui(() => F<Panel>(h.G.FrmSART, "panelEAN").Enabled));
+                Assert.Equal("RECOGIDA", h.Ui(() => F<Label>(h.G.FrmSART, "labelINF").Text));
+            }
+        }
+
+        [Fact]
+        public void SendingAnOrderNeedsSequenceAndBoxesThenTheServerAppliesIt()
+        {
+            using (AppHost h = Pedido("R01", "500001"))
+            {
+                // Line 003 unticked: it goes to the server's log instead of the order.
+                h.Ui(() => h.G.csART.iSelART = 2);
+                Boton(h, h.G.FrmSART, "toolBarButtonDEL");
+                Reparto(h, 0, 2);
+                Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+                Assert.Equal("Falta Información Requerida", h.Ui(() => F<Label>(h.G.FrmSART, "labelINF").Text));
+
+                Reparto(h, 4, 2);
+                Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+                Assert.True(h.Esperar(() => h.G.FrmSPED.Visible && !h.G.FrmSART.Visible));
+                string[] v = Registro(h, "pedidos.txt", 8, "500001");
+                Assert.Equal(new[] { "A", "01", "4", "2" }, new[] { v[11], v[12], v[14], v[15] });
+                Assert.Contains("LOG 01#ANA#500001#003#30001#", Log(h));
+                // The orders come back from the server with the order's new state.
+                Assert.True(h.Esperar(() => h.G.csPED.Selected("500001") && h.G.csPED.tPED.sPEDEST == "A"));
+            }
+        }
+
+        [Fact]
+        public void TheRepTabPrintsTheDeliveryLabelOnTheSettingsPrinter()
+        {
+            using (AppHost h = Pedido("R01", "500001"))
+            {
+                Reparto(h, 4, 2);
+                h.Ui(() => AppHost.Call(h.G.FrmSART, "pictureBoxIMP_Click", null, EventArgs.Empty));
+                Assert.Equal("Etiquetas Enviadas a Impresora", h.Ui(() => F<Label>(h.G.FrmSART, "labelINF").Text));
+                string sDIR = Path.Combine(h.OutDir, "ETIQUETAS1");
+                Assert.True(h.Esperar(() => Directory.Exists(sDIR) && Directory.GetFiles(sDIR).Length == 2));
+                string sSVG = File.ReadAllText(Directory.GetFiles(sDIR)[0]);
+                Assert.Contains("500001", sSVG);
+                Assert.Contains("Bar Pepe", sSVG);
+                Assert.DoesNotContain("#%", sSVG);
+            }
+        }
+
+        [Fact]
+        public void ALoadingSheetIsPickedAndSentUnderItsOwnNumber()
+        {
+            using (AppHost h = AppHost.Start())
+            {
+                h.Cargar("01");
+                h.Ui(() =>
+                {
+                    h.G.FSalCARShow();
+                    h.G.FrmSCAR.dateTimePickerSER.Value = new DateTime(2026, 12, 14);
+                });
+                Assert.True(h.Esperar(() => F<ListView>(h.G.FrmSCAR, "listViewCAR").Items.Count == 1));
+                Assert.Equal("C", h.G.csEMP.tEMP.sPEDCAR);
+                Tocar(h, h.G.FrmSCAR, "listViewCAR", "700001");
+                Assert.True(h.Esperar(() => h.G.FrmSART.Visible && h.G.csART.bFIN));
+                Assert.Equal(3, h.G.csART.LstART.Count);
+                h.Ui(() => h.G.csART.iSelART = 1);
+                Boton(h, h.G.FrmSART, "toolBarButtonDEL");
+                Reparto(h, 0, 7);
+                Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+                Assert.True(h.Esperar(() => h.G.FrmSCAR.Visible && !h.G.FrmSART.Visible));
+                Assert.Equal(new[] { "700001", "20261212", "20261214", "01", "A" }, Registro(h, "cargas.txt", 0, "700001"));
+                // The left-out line is logged under the sheet, not under an order.
+                Assert.Contains("LOG 01#ANA#700001#002#40001#", Log(h));
+            }
+        }
+
+        [Fact]
+        public void RepLabelsGoToTheMailboxAndTheNextRangeStartsAfterTheLastPrinted()
+        {
+            using (AppHost h = AppHost.Start())
+            {
+                h.Cargar("01");
+                h.Ui(() => h.G.FEtiIMPShow());
+                Form f = h.G.FrmIMP;
+                h.Ui(() =>
+                {
+                    F<ComboBox>(f, "comboBoxREP").SelectedItem = "02-Luis Martin";
+                    F<DateTimePicker>(f, "dateTimePickerFEC").Value = new DateTime(2026, 12, 11);
+                    F<TextBox>(f, "textBoxDES").Text = "001";
+                });
+                Assert.Equal("ETIQUETAS1", h.Ui(() => h.G.FrmIMP.comboBoxBUZ.Text));
+                Boton(h, f, "toolBarButtonOKI");
+                Assert.True(h.Esperar(() => F<Label>(f, "labelINF").Text == "Etiquetas Enviadas al Buzon: ETIQUETAS1"));
+                Assert.True(File.Exists(Path.Combine(h.OutDir, "ETIQUETAS1", "01-500003.svg")));
+                h.Ui(() => AppHost.Call(f, "comboBoxREP_TextChanged", null, EventArgs.Empty));
+                Assert.Equal("003", h.Ui(() => F<TextBox>(f, "textBoxDES").Text));
+            }
+        }
+
+        [Fact]
+        public void RepLabelsOfflineStartWithOkDisabled()
+        {
+            using (AppHost h = AppHost.Start())
+            {
+                h.Cargar("01");
+                h.Ui(() => AppHost.Call(h.Frm, "Desconectar"));
+                Assert.True(h.Esperar(() => !h.G.SckCLI.Conectado));
+                h.Ui(() => h.G.FEtiIMPShow());
+                Assert.False(h.Ui(() => h.G.FrmIMP.toolBarButtonOKI.Enabled));
+            }
+        }
+
+        [Fact]
+        public void TheCustomerCardShowsTheOrdersCustomerAndGoesBack()
+        {
+            using (AppHost h = Pedido("R01", "500001"))
+            {
+                Boton(h, h.G.FrmSART, "toolBarButtonCLI");
+                Assert.True(h.Esperar(() => h.G.FrmSCLI.Visible));
+                Assert.Equal("Bar Pepe SL", h.Ui(() => F<Label>(h.G.FrmSCLI, "labelCLICOM").Text));
+                Assert.Equal("HOSTELERIA  BARES", h.Ui(() => F<Label>(h.G.FrmSCLI, "labelCLIGRU").Text));
+                h.Ui(() => h.G.FrmSCLI.Close());
+                Assert.True(h.Esperar(() => !h.G.FrmSCLI.Visible && h.G.FrmSART.Visible));
+            }
+        }
+    }
+}
