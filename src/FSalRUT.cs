@@ -264,7 +264,7 @@ namespace Stockman
 			this.labelRUTD.Font = new System.Drawing.Font("Tahoma", 7F, System.Drawing.FontStyle.Regular);
 			this.labelRUTD.Location = new System.Drawing.Point(3, 5);
 			this.labelRUTD.Name = "labelRUTD";
-			this.labelRUTD.Size = new System.Drawing.Size(60, 12);
+			this.labelRUTD.Size = new System.Drawing.Size(62, 12);
 			this.labelRUTD.Text = "Ruta Desde";
 			// 
 			// comboBoxRUTD
@@ -280,7 +280,7 @@ namespace Stockman
 			this.labelRUTH.Font = new System.Drawing.Font("Tahoma", 7F, System.Drawing.FontStyle.Regular);
 			this.labelRUTH.Location = new System.Drawing.Point(3, 27);
 			this.labelRUTH.Name = "labelRUTH";
-			this.labelRUTH.Size = new System.Drawing.Size(60, 12);
+			this.labelRUTH.Size = new System.Drawing.Size(62, 12);
 			this.labelRUTH.Text = "Ruta Hasta";
 			// 
 			// comboBoxRUTH
@@ -296,7 +296,7 @@ namespace Stockman
 			this.labelFECD.Font = new System.Drawing.Font("Tahoma", 7F, System.Drawing.FontStyle.Regular);
 			this.labelFECD.Location = new System.Drawing.Point(3, 49);
 			this.labelFECD.Name = "labelFECD";
-			this.labelFECD.Size = new System.Drawing.Size(60, 12);
+			this.labelFECD.Size = new System.Drawing.Size(62, 12);
 			this.labelFECD.Text = "Fecha Desde";
 			// 
 			// dateTimePickerD
@@ -313,7 +313,7 @@ namespace Stockman
 			this.labelFECH.Font = new System.Drawing.Font("Tahoma", 7F, System.Drawing.FontStyle.Regular);
 			this.labelFECH.Location = new System.Drawing.Point(3, 71);
 			this.labelFECH.Name = "labelFECH";
-			this.labelFECH.Size = new System.Drawing.Size(60, 12);
+			this.labelFECH.Size = new System.Drawing.Size(62, 12);
 			this.labelFECH.Text = "Fecha Hasta";
 			// 
 			// dateTimePickerH
