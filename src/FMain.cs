@@ -99,7 +99,8 @@ namespace Stockman
 			
 			this.csGLO.FrmIMP.toolBarButtonOKI.Enabled = false;
 			
-			// Actualizaciones y Conexion
+			// Actualizaciones y Conexion (el socket avisa con Invoke: la ventana ha de tener handle)
+			IntPtr hFRM = this.Handle;
 			Actualizar();
 			Conectar();
 		}

@@ -3,8 +3,6 @@ extern alias server;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,13 +41,8 @@ namespace StockmanMobile.Tests
             h.OutDir = Path.Combine(h.sTmp, "out");
             Copiar(BuscarDatos(), h.DataDir);
             if (fDATOS != null) fDATOS(h.DataDir);
-            // The server starts once the window is up (as the user would connect from the toolbar):
-            // the connection FMain opens while it is built could answer before it has a handle.
-            TcpListener lPRT = new TcpListener(IPAddress.Loopback, 0);
-            lPRT.Start();
-            int iPRT = ((IPEndPoint)lPRT.LocalEndpoint).Port;
-            lPRT.Stop();
-            h.Srv = new Servidor(iPRT, h.DataDir, h.OutDir);
+            h.Srv = new Servidor(0, h.DataDir, h.OutDir);
+            h.Srv.Start();
 
             string sDir = Path.GetDirectoryName(typeof(FMain).Assembly.Location);
             Directory.CreateDirectory(Path.Combine(sDir, "cfg"));
@@ -83,8 +76,6 @@ namespace StockmanMobile.Tests
             h.hUI.Start();
             if (!evINI.WaitOne(20000)) throw new TimeoutException("FMain did not start: " + string.Join("|", h.Mensajes));
             if (eINI != null) throw eINI;
-            h.Srv.Start();
-            h.Ui(() => h.Frm.Conectar());
             return h;
         }
 
