@@ -752,6 +752,8 @@ namespace Stockman.Pistola
             textBoxPIEZAS.Enabled = true;
             bFormato = false;
             comboBoxFOR.Items.Clear();
+            // Clearing the items leaves the text under mono; the size of the last reading must go.
+            comboBoxFOR.Text = "";
             // Pack sizes known for the article. The reading's own size and the article's size are
             // added below if missing. The reading's size wins the selection, and the article's
             // size is used only when nothing is selected.

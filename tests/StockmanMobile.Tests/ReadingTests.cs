@@ -106,10 +106,13 @@ namespace StockmanMobile.Tests
             {
                 h.Cargar("01");
                 FEtiCHK f = Abrir(h);
+                // A reading of another article before: its pack size (24) must not count here.
+                Leer(h, "8412345000034");
                 h.Ui(() => AppHost.Get<CheckBox>(f, "checkBoxPAL").Checked = true);
                 h.Ui(() => AppHost.Call(f, "toolBarMNU_ButtonClick", f, new ToolBarButtonClickEventArgs(f.Controls.OfType<ToolBar>().First().Buttons[2])));
                 Assert.Equal("Etiquetas Impresas", Leer(h, "(02)18412345000017(17)271231(37)05](10)L7"));
                 Assert.Equal(5, h.G.csPIS.tPIS.iEANBUL);
+                Assert.Equal(30, h.G.csPIS.tPIS.iEANUNI);
                 string sDIR = Path.Combine(h.OutDir, "PALETS1");
                 Assert.True(h.Esperar(() => Directory.Exists(sDIR) && Directory.GetFiles(sDIR).Length > 0));
                 string sSVG = File.ReadAllText(Directory.GetFiles(sDIR)[0]);
