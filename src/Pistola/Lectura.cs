@@ -63,8 +63,10 @@ namespace Stockman.Pistola
 			if (tADD == null)
 			{
 				// Sin alta en tablas: lo resuelve el servidor (HLPEAN2). Fuera de complemento la
-				// lectura anterior se descarta, para que un código desconocido no la repita.
+				// lectura anterior se descarta, para que un código desconocido no la repita; el código
+				// queda en la lectura (FEanADD lo recoge para darlo de alta).
 				if (csGLO.csPIS.tPIS.bCPL == false) csGLO.csPIS.Clear();
+				csGLO.csPIS.tPIS.sEANCOD = sCOD;
 				if (csGLO.IN_PIS(sCOD)) return true;
 				csINF.Informacion = "Articulo SIN Alta";
 				return false;
