@@ -104,7 +104,10 @@ namespace StockmanMobile.Tests
         /// <summary>Runs a on the UI thread, as the user's tap would.</summary>
         public void Ui(Action a)
         {
-            Frm.Invoke((MethodInvoker)(() => a()));
+            // A stuck window fails the test instead of hanging the run.
+            IAsyncResult r = Frm.BeginInvoke((MethodInvoker)(() => a()));
+            if (!r.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException("UI thread busy");
+            Frm.EndInvoke(r);
         }
 
         public T Ui<T>(Func<T> f)
