@@ -832,7 +832,8 @@ namespace Stockman.Pistola
             if(iPOR == 0) {
                 bPOR = true;
             }
-            iPOR = 1;
+            // A forced stop stays set while the lot list is asked for, so the reload still stops.
+            if(!bPOR) iPOR = 1;
             // ==========================================================
             TLOT tLOT;
             // A lot not registered for the article opens the lot prompt and ends this load. The
