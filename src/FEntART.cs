@@ -504,6 +504,7 @@ namespace Stockman
 						tabControlPRI.SelectedIndex = 0;
 						tabControlPRI.Visible       = true;
 						csGLO.EntPIS.Visible        = false;
+						toolBarButtonFIL.Enabled    = true;
 					}
 					toolBarButtonDEL.Enabled = false;
 					break;
