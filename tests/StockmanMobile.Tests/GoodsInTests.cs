@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Stockman;
 using Stockman.Datos;
@@ -9,7 +11,8 @@ namespace StockmanMobile.Tests
 {
 	/// <summary>
 	/// Goods in: suppliers (FEntPRO), their orders (FEntPED) and receiving (FEntART), tapped
-	/// through from the main window against the server replacement.
+	/// through from the main window against the server replacement. Order 800001 (supplier 00101)
+	/// asks 120 units of 10001 (lot and expiry required, 30 days at least) and 60 of 40001 (no lot).
 	/// </summary>
 	public class GoodsInTests
 	{
@@ -24,14 +27,21 @@ namespace StockmanMobile.Tests
 			Assert.True(h.Esperar(() => h.G.FrmEPED.Visible && h.G.csPRO.tPRO.sPROCOD == "00101"));
 			Tocar(h, h.G.FrmEPED, "listViewPED", sPED);
 			Assert.True(h.Esperar(() => h.G.FrmEART.Visible && h.G.csART.bFIN));
+			Activar(h);
 			return h;
+		}
+
+		/// <summary>Xvfb has no window manager to activate the screen, which hooks up the reading control.</summary>
+		private static void Activar(AppHost h)
+		{
+			h.Ui(() => AppHost.Call(h.G.FrmEART, "OnActivated", EventArgs.Empty));
 		}
 
 		/// <summary>Taps the row whose first column is sCOD once the list holds it.</summary>
 		private static void Tocar(AppHost h, Form f, string sLST, string sCOD)
 		{
 			ListView lv = AppHost.Get<ListView>(f, sLST);
-			Assert.True(h.Esperar(() => f.Visible && lv.Items.Count > 0 && lv.Items[0].Text != "" && Fila(lv, sCOD) >= 0));
+			Assert.True(h.Esperar(() => f.Visible && Fila(lv, sCOD) >= 0));
 			h.Ui(() => lv.Items[Fila(lv, sCOD)].Selected = true);
 		}
 
@@ -41,9 +51,62 @@ namespace StockmanMobile.Tests
 			return -1;
 		}
 
+		/// <summary>Taps FEntART's row of article sART (column 5), as the list shows it now.</summary>
+		private static void Fila(AppHost h, string sART)
+		{
+			h.Ui(() =>
+			{
+				foreach (ListViewItem l in AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items)
+					if (l.SubItems[5].Text == sART) { l.Selected = true; return; }
+				throw new Exception("no row of " + sART);
+			});
+		}
+
 		private static string Texto(AppHost h, string sNOM)
 		{
 			return h.Ui(() => AppHost.Get<Control>(h.G.FrmEART, sNOM).Text);
+		}
+
+		/// <summary>Taps button iBTN of FEntART's toolbar (0 exit, 1 OK/send, 2 filter, 3 labels, 4 delete, 5 complement).</summary>
+		private static void Boton(AppHost h, int iBTN)
+		{
+			ToolBar tb = AppHost.Get<ToolBar>(h.G.FrmEART, "toolBarMNU");
+			h.Ui(() => AppHost.Call(h.G.FrmEART, "toolBarMNU_ButtonClick", tb, new ToolBarButtonClickEventArgs(tb.Buttons[iBTN])));
+		}
+
+		/// <summary>
+		/// Types sCOD and Enter into the scan box as the scanner does, and waits for the reading's
+		/// outcome; returns the screen's info line.
+		/// </summary>
+		private static string Leer(AppHost h, string sCOD)
+		{
+			return Esperar(h, () =>
+			{
+				foreach (char c in sCOD + "\r")
+					AppHost.Call(h.G.FrmEART, "textBoxEAN_KeyPress", h.G.FrmEART, new KeyPressEventArgs(c));
+			});
+		}
+
+		/// <summary>Does a on the UI thread and waits for the reading's outcome (OnLectura).</summary>
+		private static string Esperar(AppHost h, Action a)
+		{
+			int iLEC = 0;
+			DelegateLectura dLEC = (bOKI, bLEC, sTXT) => iLEC++;
+			h.Ui(() => { h.G.EntPIS.OnLectura += dLEC; a(); });
+			Assert.True(h.Esperar(() => iLEC > 0), "no reading");
+			h.Ui(() => h.G.EntPIS.OnLectura -= dLEC);
+			return Texto(h, "labelINF");
+		}
+
+		private static TArticulo Linea(AppHost h, int i)
+		{
+			return (TArticulo)h.G.csART.LstART[i];
+		}
+
+		/// <summary>A GS1-128 code of 2 boxes of 6 of article 10001, expiry in iDIA days, lot sLOT.</summary>
+		private static string Caja(int iDIA, string sLOT)
+		{
+			return "(01)18412345000017(17)" + DateTime.Now.AddDays(iDIA).ToString("yyMMdd") + "(37)2\x1D(10)" + sLOT;
 		}
 
 		[Fact]
@@ -70,6 +133,181 @@ namespace StockmanMobile.Tests
 				Assert.Equal(h.Ui(() => h.G.csFOR.dtTRA.Date), h.Ui(() => h.G.FrmEART.dateTimePickerSER.Value.Date));
 				h.Ui(() => h.G.FrmEART.dateTimePickerSER.Value = new DateTime(2026, 12, 20));
 				Assert.Equal("20261220", h.G.csPRO.sFECSER);
+			}
+		}
+
+		[Fact]
+		public void ScanningAnOrderedArticleBooksItWithItsLotAndDates()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				Assert.Equal("", Leer(h, Caja(200, "L27001")));
+				TArticulo tART = Linea(h, 0);
+				Assert.Equal(12, tART.iUNISER);
+				Assert.Equal("L27001", tART.sARTLOT);
+				Assert.Equal(DateTime.Now.AddDays(200).ToString("yyMMdd"), tART.sLOTCAD);
+				Assert.Equal("108", h.Ui(() => AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items[0].SubItems[3].Text));
+			}
+		}
+
+		[Fact]
+		public void AReadingWithoutItsLotShowsWhatIsMissing()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				Assert.Equal("Falta Lote", Leer(h, "8412345000010"));
+				Assert.True(h.G.EntPIS.Visible);
+				Assert.Equal(0, Linea(h, 0).iUNISER);
+			}
+		}
+
+		[Fact]
+		public void AnExpiryBelowTheArticlesMinimumDaysIsRefused()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				Assert.StartsWith("Caducidad Inferior a", Leer(h, Caja(5, "L26999")));
+				Assert.Equal(0, Linea(h, 0).iUNISER);
+			}
+		}
+
+		[Fact]
+		public void AnArticleNotOrderedIsAddedWhenTheUserSaysSo()
+		{
+			using (AppHost h = Abrir("800003", Entrada))
+			{
+				h.Respuesta = s => DialogResult.Yes;
+				Leer(h, "8412345000041");
+				Assert.True(h.Visto("Articulo NO Pedido"));
+				TArticulo tART = Linea(h, 1);
+				Assert.Equal("40001", tART.sARTCOD);
+				Assert.Equal("999", tART.sPEDLIN);
+				Assert.Equal(1, tART.iUNISER);
+				// The server's answer to the note about the accepted article leaves the order open.
+				Thread.Sleep(1000);
+				Assert.True(h.Ui(() => h.G.FrmEART.Visible));
+			}
+		}
+
+		[Fact]
+		public void TheMultiplierScalesAReadingAndEscapeForcesAStop()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				h.Ui(() => AppHost.Get<TextBox>(h.G.FrmEART, "textBoxPOR").Text = "3");
+				Leer(h, "8412345000041");
+				Assert.Equal(3, Linea(h, 1).iUNISER);
+
+				h.Ui(() => AppHost.Call(h.G.FrmEART, "textBoxEAN_KeyDown", h.G.FrmEART, new KeyEventArgs(Keys.Escape)));
+				Assert.Equal("0", Texto(h, "textBoxPOR"));
+				Assert.Equal("Multiplicador 0", Texto(h, "labelINF"));
+				// 10001 asks its lot list first: the stop must survive that reload.
+				Assert.Equal("Parada Forzada", Leer(h, Caja(200, "L27001")));
+				Assert.Equal(0, Linea(h, 0).iUNISER);
+			}
+		}
+
+		[Fact]
+		public void TheComplementButtonAddsTheNextReadingToTheCurrentOne()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				Assert.Equal("Falta Lote", Leer(h, "8412345000010"));
+				Boton(h, 5);
+				Assert.Equal("Complementar Lectura", Texto(h, "labelINF"));
+				Assert.True(h.G.csPIS.tPIS.bCPL);
+				Leer(h, "(17)" + DateTime.Now.AddDays(200).ToString("yyMMdd") + "(10)L27002");
+				Assert.Equal(1, Linea(h, 0).iUNISER);
+				Assert.Equal("L27002", Linea(h, 0).sARTLOT);
+			}
+		}
+
+		[Fact]
+		public void TappingAPendingRowStartsAReadingForIt()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				Assert.Equal("Falta Lote", Esperar(h, () => Fila(h, "10001")));
+				Assert.Equal("10001", h.G.csPIS.tPIS.sARTCOD);
+				Assert.Equal(120, h.G.csPIS.tPIS.iEANUNI);
+				Assert.Equal(20, h.G.csPIS.tPIS.iEANBUL);
+			}
+		}
+
+		[Fact]
+		public void TheFilterAndDeleteMarkUnmarkClearAndDropLines()
+		{
+			using (AppHost h = Abrir("800003", Entrada))
+			{
+				h.Respuesta = s => DialogResult.Yes;
+				Leer(h, "8412345000041");
+				Boton(h, 2);
+				ListView lv = AppHost.Get<ListView>(h.G.FrmEART, "listViewART");
+				Assert.Equal(2, h.Ui(() => lv.Items.Count));
+				Assert.Equal("40001", h.Ui(() => lv.Items[0].SubItems[5].Text));
+				// The line never ordered is cleared and dropped.
+				Fila(h, "40001");
+				Boton(h, 4);
+				Assert.Equal(1, h.G.csART.LstART.Count);
+
+				// A pending line: a tap reads it, delete unmarks it, and it shows only in the filter.
+				Boton(h, 2);
+				Esperar(h, () => Fila(h, "10001"));
+				Boton(h, 4);
+				Assert.False(Linea(h, 0).bARTOKI);
+				Assert.True(h.Ui(() => AppHost.Get<ToolBar>(h.G.FrmEART, "toolBarMNU").Buttons[2].Enabled));
+				Boton(h, 2);
+				Fila(h, "10001");
+				Boton(h, 4);
+				Assert.True(Linea(h, 0).bARTOKI);
+			}
+		}
+
+		[Fact]
+		public void TheLabelButtonOpensTheCheckCodeScreenAndComesBack()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				Boton(h, 3);
+				Assert.True(h.Esperar(() => h.G.FrmETI.Visible && h.G.iFrmACT == Global.FRM_ETI));
+				h.Ui(() => h.G.FrmETI.Close());
+				Activar(h);
+				Assert.True(h.Esperar(() => !h.G.FrmETI.Visible && h.G.iFrmACT == Global.FRM_EART
+					&& h.G.EntPIS.Parent == AppHost.Get<Panel>(h.G.FrmEART, "panelENT")));
+			}
+		}
+
+		[Fact]
+		public void SendingIsRefusedWithoutDeliveryNoteOrFreight()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				h.Ui(() => AppHost.Get<TextBox>(h.G.FrmEART, "textBoxPORIMP").Text = "");
+				Boton(h, 1);
+				Assert.Equal("Falta Información Requerida", Texto(h, "labelINF"));
+				Assert.Equal(Color.Red, h.Ui(() => AppHost.Get<Label>(h.G.FrmEART, "labelALB").ForeColor));
+				Assert.Equal(Color.Red, h.Ui(() => AppHost.Get<Label>(h.G.FrmEART, "labelPOR").ForeColor));
+				Assert.Equal(1, h.Ui(() => AppHost.Get<TabControl>(h.G.FrmEART, "tabControlPRI").SelectedIndex));
+			}
+		}
+
+		[Fact]
+		public void SendingAppliesTheReceivedLinesAndNoteAndGoesBackToTheOrders()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				Leer(h, "8412345000041");
+				h.Ui(() => AppHost.Get<TextBox>(h.G.FrmEART, "textBoxALBNUM").Text = "4711");
+				h.Respuesta = s => s.Contains("Resto Pendiente") ? DialogResult.No : DialogResult.Yes;
+				Boton(h, 1);
+				Assert.True(h.Visto("Resto Pendiente"));
+				Assert.Equal("N", h.G.csPED.tPED.sRESSN);
+				Assert.True(h.Esperar(() => h.G.FrmEPED.Visible && !h.G.FrmEART.Visible && h.G.csPED.LstPED.Count == 0));
+				string[] v = Array.Find(h.Datos(Path.Combine("01", "entradas.txt")), s => s.Contains("#800001#")).Split('#');
+				Assert.Equal("R", v[4]);
+				Assert.Equal("4711", v[7]);
+				v = Array.Find(h.Datos(Path.Combine("01", "entradalineas.txt")), s => s.StartsWith("800001#002#")).Split('#');
+				Assert.Equal("100", v[7]);
 			}
 		}
 
