@@ -266,28 +266,28 @@ namespace Stockman
 			// columnHeader1
 			// 
 			this.columnHeader1.Text = "Pedido";
-			this.columnHeader1.Width = 50;
+			this.columnHeader1.Width = 48;
 			// 
 			// columnHeader2
 			// 
 			this.columnHeader2.Text = "Fecha";
-			this.columnHeader2.Width = 65;
+			this.columnHeader2.Width = 70;
 			// 
 			// columnHeader3
 			// 
 			this.columnHeader3.Text = "Servir";
-			this.columnHeader3.Width = 65;
+			this.columnHeader3.Width = 70;
 			// 
 			// columnHeader4
 			// 
 			this.columnHeader4.Text = "E";
-			this.columnHeader4.Width = 20;
+			this.columnHeader4.Width = 18;
 			// 
 			// columnHeader5
 			// 
 			this.columnHeader5.Text = "Bul";
 			this.columnHeader5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.columnHeader5.Width = 35;
+			this.columnHeader5.Width = 28;
 			// 
 			// FEntPED
 			// 
