@@ -245,6 +245,8 @@ namespace Stockman.Pistola
             this.comboBoxLOT.Size = new System.Drawing.Size(88,20);
             this.comboBoxLOT.TabIndex = 7;
             this.comboBoxLOT.TextChanged += new System.EventHandler(this.comboBoxLOT_TextChanged);
+            // Mono raises no TextChanged when a lot is picked from the list, only this one.
+            this.comboBoxLOT.SelectedIndexChanged += new System.EventHandler(this.comboBoxLOT_TextChanged);
             // 
             // textBoxPIEZAS
             // 
