@@ -54,8 +54,19 @@ namespace StockmanMobile.Tests
             Tocar(h, h.G.FrmSRUT, "listViewRUT", sRUT);
             Assert.True(h.Esperar(() => h.G.FrmSPED.Visible && F<ListView>(h.G.FrmSPED, "listViewPED").Items.Count > 1));
             Tocar(h, h.G.FrmSPED, "listViewPED", sPED);
-            Assert.True(h.Esperar(() => h.G.FrmSART.Visible && h.G.csART.bFIN));
+            Picking(h);
             return h;
+        }
+
+        /// <summary>
+        /// Waits for the picking screen's lines. Without a window manager the screen is never
+        /// activated, so its activation (which hosts the reading panel) is run as the device's
+        /// window system would.
+        /// </summary>
+        private static void Picking(AppHost h)
+        {
+            Assert.True(h.Esperar(() => h.G.FrmSART.Visible && h.G.csART.bFIN));
+            h.Ui(() => { if (h.G.EntPIS.Parent == null) AppHost.Call(h.G.FrmSART, "FSalART_Activated", null, EventArgs.Empty); });
         }
 
         private static void Reparto(AppHost h, int iORD, int iBTS)
@@ -65,6 +76,28 @@ namespace StockmanMobile.Tests
                 F<NumericUpDown>(h.G.FrmSART, "numericUpDownORD").Value = iORD;
                 F<NumericUpDown>(h.G.FrmSART, "numericUpDownBTS").Value = iBTS;
             });
+        }
+
+        /// <summary>
+        /// A scan typed into the picking screen's code box, then, when the reading asks for it,
+        /// its lot picked from the list (expiry check off: the sample lots are short-dated) and OK.
+        /// </summary>
+        private static void Leer(AppHost h, string sEAN, string sLOT)
+        {
+            h.Ui(() =>
+            {
+                foreach (char c in sEAN + "\r")
+                    AppHost.Call(h.G.FrmSART, "textBoxEAN_KeyPress", null, new KeyPressEventArgs(c));
+            });
+            if (sLOT == null) return;
+            Assert.True(h.Esperar(() => h.G.EntPIS.Visible && F<ComboBox>(h.G.EntPIS, "comboBoxLOT").Items.Contains(sLOT)));
+            h.Ui(() =>
+            {
+                F<ComboBox>(h.G.EntPIS, "comboBoxLOT").SelectedItem = sLOT;
+                F<CheckBox>(h.G.EntPIS, "checkBoxCAD").Checked = false;
+            });
+            Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+            Assert.True(h.Esperar(() => !h.G.EntPIS.Visible));
         }
 
         private static string[] Registro(AppHost h, string sFIL, int iCAM, string sNUM)
@@ -170,7 +203,7 @@ namespace StockmanMobile.Tests
                 Assert.True(h.Esperar(() => F<ListView>(h.G.FrmSCAR, "listViewCAR").Items.Count == 1));
                 Assert.Equal("C", h.G.csEMP.tEMP.sPEDCAR);
                 Tocar(h, h.G.FrmSCAR, "listViewCAR", "700001");
-                Assert.True(h.Esperar(() => h.G.FrmSART.Visible && h.G.csART.bFIN));
+                Picking(h);
                 Assert.Equal(3, h.G.csART.LstART.Count);
                 h.Ui(() => h.G.csART.iSelART = 1);
                 Boton(h, h.G.FrmSART, "toolBarButtonDEL");
@@ -216,6 +249,70 @@ namespace StockmanMobile.Tests
                 Assert.True(h.Esperar(() => !h.G.SckCLI.Conectado));
                 h.Ui(() => h.G.FEtiIMPShow());
                 Assert.False(h.Ui(() => h.G.FrmIMP.toolBarButtonOKI.Enabled));
+            }
+        }
+
+        [Fact]
+        public void ScanningBooksTheLineUntilServedAndTheServerTakesTheLot()
+        {
+            using (AppHost h = Pedido("R01", "500001"))
+            {
+                Stockman.Datos.TArticulo t = (Stockman.Datos.TArticulo)h.G.csART.LstART[0];
+                Assert.Equal(0, h.G.csART.VerEstado(t));
+                Leer(h, "18412345000017", "L26345");
+                Assert.Equal(6, t.iUNISER);
+                Assert.Equal(0, h.G.csART.VerEstado(t));
+                Leer(h, "18412345000017", "L26345");
+                Assert.Equal(12, t.iUNISER);
+                Assert.Equal(1, h.G.csART.VerEstado(t));
+                Reparto(h, 4, 2);
+                Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+                Assert.True(h.Esperar(() => h.G.FrmSPED.Visible));
+                string[] v = Registro(h, "lineas.txt", 2, "10001");
+                Assert.Equal(new[] { "2", "1200", "L26345" }, new[] { v[6], v[8], v[12] });
+            }
+        }
+
+        [Fact]
+        public void AnArticleNotOrderedIsAskedForAndASecondLotSplitsTheLine()
+        {
+            using (AppHost h = Pedido("R01", "500001"))
+            {
+                Leer(h, "8412345000041", null);
+                Assert.True(h.Esperar(() => h.Visto("Articulo NO Pedido")));
+                // Refusing it sends a note (STM000) and the order stays open.
+                Assert.True(h.Esperar(() => Log(h).Contains("STM000 01 ANA 500001 40001")));
+                Assert.True(h.Ui(() => h.G.FrmSART.Visible));
+                Leer(h, "18412345000017", "L26345");
+                Leer(h, "18412345000017", "L26340");
+                int n = 0;
+                foreach (Stockman.Datos.TArticulo t in h.G.csART.LstART) if (t.sARTCOD == "10001") n++;
+                Assert.Equal(2, n);
+            }
+        }
+
+        [Fact]
+        public void TheServedFilterDeleteLocationsAndMultiplierWorkOnTheLines()
+        {
+            using (AppHost h = Pedido("R01", "500001"))
+            {
+                ListView lv = F<ListView>(h.G.FrmSART, "listViewART");
+                h.Ui(() => F<TextBox>(h.G.FrmSART, "textBoxPOR").Text = "2");
+                Leer(h, "18412345000017", "L26345");
+                Stockman.Datos.TArticulo t = (Stockman.Datos.TArticulo)h.G.csART.LstART[0];
+                Assert.Equal(12, t.iUNISER);
+                // The served view shows only the booked line; delete there clears it.
+                Boton(h, h.G.FrmSART, "toolBarButtonFIL");
+                Assert.Equal(2, h.Ui(() => lv.Items.Count));
+                h.Ui(() => lv.Items[0].Selected = true);
+                Boton(h, h.G.FrmSART, "toolBarButtonDEL");
+                Assert.Equal(0, t.iUNISER);
+                Assert.Equal("", t.sARTLOT);
+                Boton(h, h.G.FrmSART, "toolBarButtonFIL");
+                // By location: a grey caption row before each location, A-01-01 first.
+                Boton(h, h.G.FrmSART, "toolBarButtonUBI");
+                Assert.Equal("A-01-01", h.Ui(() => lv.Items[0].SubItems[1].Text));
+                Assert.Equal("B-01-02", h.Ui(() => lv.Items[2].SubItems[1].Text));
             }
         }
 
