@@ -12,14 +12,18 @@ namespace Stockman.ZFunc
 	public class CSound
 	{
 		private string sPath;
+		// Mono's SoundPlayer keeps a thread spinning where there is no sound device.
+		private bool bDEV;
 
 		public CSound()
 		{
 			sPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
+			bDEV = Environment.OSVersion.Platform != PlatformID.Unix || Directory.Exists("/dev/snd");
 		}
 
 		public void Play(string sFIL)
 		{
+			if (!bDEV) return;
 			try
 			{
 				new SoundPlayer(sPath + sFIL).Play();
