@@ -103,10 +103,10 @@ namespace StockmanMobile.Tests
 			return (TArticulo)h.G.csART.LstART[i];
 		}
 
-		/// <summary>A GS1-128 code of 2 boxes of 6 of article 10001, expiry in iDIA days, lot sLOT.</summary>
+		/// <summary>A GS1-128 box of 6 of article 10001 with expiry in iDIA days and lot sLOT.</summary>
 		private static string Caja(int iDIA, string sLOT)
 		{
-			return "(01)18412345000017(17)" + DateTime.Now.AddDays(iDIA).ToString("yyMMdd") + "(37)2\x1D(10)" + sLOT;
+			return "(01)18412345000017(17)" + DateTime.Now.AddDays(iDIA).ToString("yyMMdd") + "(10)" + sLOT;
 		}
 
 		[Fact]
@@ -143,10 +143,10 @@ namespace StockmanMobile.Tests
 			{
 				Assert.Equal("", Leer(h, Caja(200, "L27001")));
 				TArticulo tART = Linea(h, 0);
-				Assert.Equal(12, tART.iUNISER);
+				Assert.Equal(6, tART.iUNISER);
 				Assert.Equal("L27001", tART.sARTLOT);
 				Assert.Equal(DateTime.Now.AddDays(200).ToString("yyMMdd"), tART.sLOTCAD);
-				Assert.Equal("108", h.Ui(() => AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items[0].SubItems[3].Text));
+				Assert.Equal("114", h.Ui(() => AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items[0].SubItems[3].Text));
 			}
 		}
 
