@@ -245,6 +245,8 @@ namespace Stockman.Pistola
             this.comboBoxLOT.Size = new System.Drawing.Size(88,20);
             this.comboBoxLOT.TabIndex = 7;
             this.comboBoxLOT.TextChanged += new System.EventHandler(this.comboBoxLOT_TextChanged);
+            // Mono raises no TextChanged when a lot is picked from the list, only this one.
+            this.comboBoxLOT.SelectedIndexChanged += new System.EventHandler(this.comboBoxLOT_TextChanged);
             // 
             // textBoxPIEZAS
             // 
@@ -752,6 +754,8 @@ namespace Stockman.Pistola
             textBoxPIEZAS.Enabled = true;
             bFormato = false;
             comboBoxFOR.Items.Clear();
+            // Clearing the items leaves the text under mono; the size of the last reading must go.
+            comboBoxFOR.Text = "";
             // Pack sizes known for the article. The reading's own size and the article's size are
             // added below if missing. The reading's size wins the selection, and the article's
             // size is used only when nothing is selected.
