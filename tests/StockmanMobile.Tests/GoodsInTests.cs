@@ -51,15 +51,12 @@ namespace StockmanMobile.Tests
 			return -1;
 		}
 
-		/// <summary>Taps FEntART's row of article sART (column 5), as the list shows it now.</summary>
+		/// <summary>On the UI thread: taps FEntART's row of article sART (column 5), as the list shows it now.</summary>
 		private static void Fila(AppHost h, string sART)
 		{
-			h.Ui(() =>
-			{
-				foreach (ListViewItem l in AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items)
-					if (l.SubItems[5].Text == sART) { l.Selected = true; return; }
-				throw new Exception("no row of " + sART);
-			});
+			foreach (ListViewItem l in AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items)
+				if (l.SubItems[5].Text == sART) { l.Selected = true; return; }
+			throw new Exception("no row of " + sART);
 		}
 
 		private static string Texto(AppHost h, string sNOM)
@@ -246,7 +243,7 @@ namespace StockmanMobile.Tests
 				Assert.Equal(2, h.Ui(() => lv.Items.Count));
 				Assert.Equal("40001", h.Ui(() => lv.Items[0].SubItems[5].Text));
 				// The line never ordered is cleared and dropped.
-				Fila(h, "40001");
+				h.Ui(() => Fila(h, "40001"));
 				Boton(h, 4);
 				Assert.Equal(1, h.G.csART.LstART.Count);
 
@@ -257,7 +254,7 @@ namespace StockmanMobile.Tests
 				Assert.False(Linea(h, 0).bARTOKI);
 				Assert.True(h.Ui(() => AppHost.Get<ToolBar>(h.G.FrmEART, "toolBarMNU").Buttons[2].Enabled));
 				Boton(h, 2);
-				Fila(h, "10001");
+				h.Ui(() => Fila(h, "10001"));
 				Boton(h, 4);
 				Assert.True(Linea(h, 0).bARTOKI);
 			}
