@@ -30,7 +30,7 @@ namespace StockmanMobile.Tests
 
         private string sTmp;
         private Thread hUI;
-        private readonly HashSet<Form> lVIS = new HashSet<Form>();
+        private readonly Dictionary<Form, DialogResult> lVIS = new Dictionary<Form, DialogResult>();
 
         /// <summary>The settings the configuration screen would write, for user sUSU.</summary>
         public static AppHost Start(string sUSU = "ANA", string sEJE = "2026", Action<string> fDATOS = null)
@@ -86,12 +86,16 @@ namespace StockmanMobile.Tests
             foreach (Form f in Application.OpenForms) lFRM.Add(f);
             foreach (Form f in lFRM)
             {
-                if (f.GetType().Name != "MessageBoxForm" || lVIS.Contains(f)) continue;
-                lVIS.Add(f);
-                string sTXT = Get<string>(f, "msgbox_text");
-                lock (Mensajes) Mensajes.Add(sTXT);
-                DialogResult r = Respuesta(sTXT);
-                f.BeginInvoke((MethodInvoker)(() => f.DialogResult = r));
+                if (f.GetType().Name != "MessageBoxForm") continue;
+                if (!lVIS.ContainsKey(f))
+                {
+                    string sTXT = Get<string>(f, "msgbox_text");
+                    lock (Mensajes) Mensajes.Add(sTXT);
+                    lVIS[f] = Respuesta(sTXT);
+                }
+                // Answered once it shows (ShowDialog clears an earlier answer), until it closes.
+                DialogResult r = lVIS[f];
+                if (f.Visible) f.BeginInvoke((MethodInvoker)(() => f.DialogResult = r));
             }
         }
 
@@ -104,6 +108,7 @@ namespace StockmanMobile.Tests
         /// <summary>Runs a on the UI thread, as the user's tap would.</summary>
         public void Ui(Action a)
         {
+            if (!Frm.InvokeRequired) { a(); return; }
             // A stuck window fails the test instead of hanging the run.
             IAsyncResult r = Frm.BeginInvoke((MethodInvoker)(() => a()));
             if (!r.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException("UI thread busy");
