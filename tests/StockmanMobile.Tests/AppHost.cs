@@ -105,6 +105,13 @@ namespace StockmanMobile.Tests
             lock (Mensajes) return Mensajes.Exists(m => m != null && m.Contains(sTXT));
         }
 
+        /// <summary>True while a form of that type is open (call on the UI thread).</summary>
+        private static bool Abierto(string sTIP)
+        {
+            foreach (Form f in Application.OpenForms) if (f.GetType().Name == sTIP) return true;
+            return false;
+        }
+
         /// <summary>Runs a on the UI thread, as the user's tap would.</summary>
         public void Ui(Action a)
         {
@@ -182,7 +189,8 @@ namespace StockmanMobile.Tests
             try
             {
                 // As the exit button, but ending only this window's thread (FMain_Closing ends the
-                // whole program).
+                // whole program). A message box still open would take the exit for its own loop.
+                if (Frm != null) Esperar(() => !Abierto("MessageBoxForm"), 5000);
                 if (Frm != null) Ui(() =>
                 {
                     Frm.GetType().GetField("bSalir", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Frm, true);
