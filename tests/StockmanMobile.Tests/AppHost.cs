@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Stockman;
+using Stockman.Datos;
 using Servidor = server::StockmanServer.Servidor;
 
 // The program keeps its settings and templates beside its assembly: one test at a time.
@@ -127,6 +128,34 @@ namespace StockmanMobile.Tests
             T r = default(T);
             Ui(() => { r = f(); });
             return r;
+        }
+
+        /// <summary>The scanner's keys into screen f's barcode box, ending in a carriage return.</summary>
+        public void Leer(Form f, string sCOD)
+        {
+            Ui(() => { foreach (char c in sCOD + "\r") Call(f, "textBoxEAN_KeyPress", f, new KeyPressEventArgs(c)); });
+        }
+
+        /// <summary>Does a on the UI thread, waits for the reading's outcome (OnLectura) and returns f's info line.</summary>
+        public string Lectura(Form f, Action a)
+        {
+            int iLEC = 0;
+            DelegateLectura dLEC = (bOKI, bLEC, sTXT) => iLEC++;
+            Ui(() => { G.EntPIS.OnLectura += dLEC; a(); });
+            Xunit.Assert.True(Esperar(() => iLEC > 0), "no reading");
+            Ui(() => G.EntPIS.OnLectura -= dLEC);
+            return Texto(f, "labelINF");
+        }
+
+        /// <summary>Taps the toolbar button named sBTN of screen f.</summary>
+        public void Boton(Form f, string sBTN)
+        {
+            Ui(() => Call(f, "toolBarMNU_ButtonClick", null, new ToolBarButtonClickEventArgs(Get<ToolBarButton>(f, sBTN))));
+        }
+
+        public string Texto(Form f, string sNOM)
+        {
+            return Ui(() => Get<Control>(f, sNOM).Text);
         }
 
         /// <summary>Waits until the condition holds on the UI thread.</summary>

@@ -59,11 +59,6 @@ namespace StockmanMobile.Tests
 			throw new Exception("no row of " + sART);
 		}
 
-		private static string Texto(AppHost h, string sNOM)
-		{
-			return h.Ui(() => AppHost.Get<Control>(h.G.FrmEART, sNOM).Text);
-		}
-
 		/// <summary>Taps button iBTN of FEntART's toolbar (0 exit, 1 OK/send, 2 filter, 3 labels, 4 delete, 5 complement).</summary>
 		private static void Boton(AppHost h, int iBTN)
 		{
@@ -77,22 +72,7 @@ namespace StockmanMobile.Tests
 		/// </summary>
 		private static string Leer(AppHost h, string sCOD)
 		{
-			return Esperar(h, () =>
-			{
-				foreach (char c in sCOD + "\r")
-					AppHost.Call(h.G.FrmEART, "textBoxEAN_KeyPress", h.G.FrmEART, new KeyPressEventArgs(c));
-			});
-		}
-
-		/// <summary>Does a on the UI thread and waits for the reading's outcome (OnLectura).</summary>
-		private static string Esperar(AppHost h, Action a)
-		{
-			int iLEC = 0;
-			DelegateLectura dLEC = (bOKI, bLEC, sTXT) => iLEC++;
-			h.Ui(() => { h.G.EntPIS.OnLectura += dLEC; a(); });
-			Assert.True(h.Esperar(() => iLEC > 0), "no reading");
-			h.Ui(() => h.G.EntPIS.OnLectura -= dLEC);
-			return Texto(h, "labelINF");
+			return h.Lectura(h.G.FrmEART, () => h.Leer(h.G.FrmEART, sCOD));
 		}
 
 		private static TArticulo Linea(AppHost h, int i)
@@ -114,10 +94,10 @@ namespace StockmanMobile.Tests
 				Assert.Equal(2, h.G.csART.LstART.Count);
 				Assert.Equal(3, h.Ui(() => AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items.Count));
 				h.Ui(() => AppHost.Get<TabControl>(h.G.FrmEART, "tabControlPRI").SelectedIndex = 1);
-				Assert.Equal("800001", Texto(h, "labelPEDNUM"));
-				Assert.Equal("Lacteos del Norte SA", Texto(h, "labelPRO"));
-				Assert.Equal("10", Texto(h, "textBoxPORIMP"));
-				Assert.Equal("30", Texto(h, "textBoxPEDBUL"));
+				Assert.Equal("800001", h.Texto(h.G.FrmEART, "labelPEDNUM"));
+				Assert.Equal("Lacteos del Norte SA", h.Texto(h.G.FrmEART, "labelPRO"));
+				Assert.Equal("10", h.Texto(h.G.FrmEART, "textBoxPORIMP"));
+				Assert.Equal("30", h.Texto(h.G.FrmEART, "textBoxPEDBUL"));
 				Assert.Equal(new DateTime(2026, 12, 13), h.Ui(() => h.G.FrmEART.dateTimePickerSER.Value.Date));
 			}
 		}
@@ -196,8 +176,8 @@ namespace StockmanMobile.Tests
 				Assert.Equal(3, Linea(h, 1).iUNISER);
 
 				h.Ui(() => AppHost.Call(h.G.FrmEART, "textBoxEAN_KeyDown", h.G.FrmEART, new KeyEventArgs(Keys.Escape)));
-				Assert.Equal("0", Texto(h, "textBoxPOR"));
-				Assert.Equal("Multiplicador 0", Texto(h, "labelINF"));
+				Assert.Equal("0", h.Texto(h.G.FrmEART, "textBoxPOR"));
+				Assert.Equal("Multiplicador 0", h.Texto(h.G.FrmEART, "labelINF"));
 				// 10001 asks its lot list first: the stop must survive that reload.
 				Assert.Equal("Parada Forzada", Leer(h, Caja(200, "L27001")));
 				Assert.Equal(0, Linea(h, 0).iUNISER);
@@ -211,7 +191,7 @@ namespace StockmanMobile.Tests
 			{
 				Assert.Equal("Falta Lote", Leer(h, "8412345000010"));
 				Boton(h, 5);
-				Assert.Equal("Complementar Lectura", Texto(h, "labelINF"));
+				Assert.Equal("Complementar Lectura", h.Texto(h.G.FrmEART, "labelINF"));
 				Assert.True(h.G.csPIS.tPIS.bCPL);
 				Leer(h, "(17)" + DateTime.Now.AddDays(200).ToString("yyMMdd") + "(10)L27002");
 				Assert.Equal(1, Linea(h, 0).iUNISER);
@@ -224,7 +204,7 @@ namespace StockmanMobile.Tests
 		{
 			using (AppHost h = Abrir("800001"))
 			{
-				Assert.Equal("Falta Lote", Esperar(h, () => Fila(h, "10001")));
+				Assert.Equal("Falta Lote", h.Lectura(h.G.FrmEART, () => Fila(h, "10001")));
 				Assert.Equal("10001", h.G.csPIS.tPIS.sARTCOD);
 				Assert.Equal(120, h.G.csPIS.tPIS.iEANUNI);
 				Assert.Equal(20, h.G.csPIS.tPIS.iEANBUL);
@@ -249,7 +229,7 @@ namespace StockmanMobile.Tests
 
 				// A pending line: a tap reads it, delete unmarks it, and it shows only in the filter.
 				Boton(h, 2);
-				Esperar(h, () => Fila(h, "10001"));
+				h.Lectura(h.G.FrmEART, () => Fila(h, "10001"));
 				Boton(h, 4);
 				Assert.False(Linea(h, 0).bARTOKI);
 				Assert.True(h.Ui(() => AppHost.Get<ToolBar>(h.G.FrmEART, "toolBarMNU").Buttons[2].Enabled));
@@ -281,7 +261,7 @@ namespace StockmanMobile.Tests
 			{
 				h.Ui(() => AppHost.Get<TextBox>(h.G.FrmEART, "textBoxPORIMP").Text = "");
 				Boton(h, 1);
-				Assert.Equal("Falta Información Requerida", Texto(h, "labelINF"));
+				Assert.Equal("Falta Información Requerida", h.Texto(h.G.FrmEART, "labelINF"));
 				Assert.Equal(Color.Red, h.Ui(() => AppHost.Get<Label>(h.G.FrmEART, "labelALB").ForeColor));
 				Assert.Equal(Color.Red, h.Ui(() => AppHost.Get<Label>(h.G.FrmEART, "labelPOR").ForeColor));
 				Assert.Equal(1, h.Ui(() => AppHost.Get<TabControl>(h.G.FrmEART, "tabControlPRI").SelectedIndex));

@@ -42,11 +42,6 @@ namespace StockmanMobile.Tests
             });
         }
 
-        private static void Boton(AppHost h, Form f, string sBTN)
-        {
-            h.Ui(() => AppHost.Call(f, "toolBarMNU_ButtonClick", null, new ToolBarButtonClickEventArgs(F<ToolBarButton>(f, sBTN))));
-        }
-
         /// <summary>The route's orders, then one of them opened for picking with its lines loaded.</summary>
         private static AppHost Pedido(string sRUT, string sPED)
         {
@@ -84,11 +79,7 @@ namespace StockmanMobile.Tests
         /// </summary>
         private static void Leer(AppHost h, string sEAN, string sLOT)
         {
-            h.Ui(() =>
-            {
-                foreach (char c in sEAN + "\r")
-                    AppHost.Call(h.G.FrmSART, "textBoxEAN_KeyPress", null, new KeyPressEventArgs(c));
-            });
+            h.Leer(h.G.FrmSART, sEAN);
             if (sLOT == null) return;
             Assert.True(h.Esperar(() => h.G.EntPIS.Visible && F<ComboBox>(h.G.EntPIS, "comboBoxLOT").Items.Contains(sLOT)));
             h.Ui(() =>
@@ -96,7 +87,7 @@ namespace StockmanMobile.Tests
                 F<ComboBox>(h.G.EntPIS, "comboBoxLOT").SelectedItem = sLOT;
                 F<CheckBox>(h.G.EntPIS, "checkBoxCAD").Checked = false;
             });
-            Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+            h.Boton(h.G.FrmSART, "toolBarButtonOKI");
             Assert.True(h.Esperar(() => !h.G.EntPIS.Visible));
         }
 
@@ -128,7 +119,7 @@ namespace StockmanMobile.Tests
                 // Two orders to serve and the end-of-list row; the completed one shows on the toggle.
                 Assert.True(h.Esperar(() => h.G.FrmSPED.Visible && lv.Items.Count == 3));
                 Assert.False(h.G.FrmSRUT.Visible);
-                Boton(h, h.G.FrmSPED, "toolBarButtonFIL");
+                h.Boton(h.G.FrmSPED, "toolBarButtonFIL");
                 Assert.Equal(4, h.Ui(() => lv.Items.Count));
                 h.Ui(() => h.G.FrmSPED.comboBoxSEC.Text = "SE-Secos");
                 Assert.Equal("500002", h.Ui(() => lv.Items[0].SubItems[2].Text));
@@ -156,13 +147,13 @@ namespace StockmanMobile.Tests
             {
                 // Line 003 unticked: it goes to the server's log instead of the order.
                 h.Ui(() => h.G.csART.iSelART = 2);
-                Boton(h, h.G.FrmSART, "toolBarButtonDEL");
+                h.Boton(h.G.FrmSART, "toolBarButtonDEL");
                 Reparto(h, 0, 2);
-                Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+                h.Boton(h.G.FrmSART, "toolBarButtonOKI");
                 Assert.Equal("Falta Información Requerida", h.Ui(() => F<Label>(h.G.FrmSART, "labelINF").Text));
 
                 Reparto(h, 4, 2);
-                Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+                h.Boton(h.G.FrmSART, "toolBarButtonOKI");
                 Assert.True(h.Esperar(() => h.G.FrmSPED.Visible && !h.G.FrmSART.Visible));
                 string[] v = Registro(h, "pedidos.txt", 8, "500001");
                 Assert.Equal(new[] { "A", "01", "4", "2" }, new[] { v[11], v[12], v[14], v[15] });
@@ -206,9 +197,9 @@ namespace StockmanMobile.Tests
                 Picking(h);
                 Assert.Equal(3, h.G.csART.LstART.Count);
                 h.Ui(() => h.G.csART.iSelART = 1);
-                Boton(h, h.G.FrmSART, "toolBarButtonDEL");
+                h.Boton(h.G.FrmSART, "toolBarButtonDEL");
                 Reparto(h, 0, 7);
-                Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+                h.Boton(h.G.FrmSART, "toolBarButtonOKI");
                 Assert.True(h.Esperar(() => h.G.FrmSCAR.Visible && !h.G.FrmSART.Visible));
                 Assert.Equal(new[] { "700001", "20261212", "20261214", "01", "A" }, Registro(h, "cargas.txt", 0, "700001"));
                 // The left-out line is logged under the sheet, not under an order.
@@ -231,7 +222,7 @@ namespace StockmanMobile.Tests
                     F<TextBox>(f, "textBoxDES").Text = "001";
                 });
                 Assert.Equal("ETIQUETAS1", h.Ui(() => h.G.FrmIMP.comboBoxBUZ.Text));
-                Boton(h, f, "toolBarButtonOKI");
+                h.Boton(f, "toolBarButtonOKI");
                 Assert.True(h.Esperar(() => F<Label>(f, "labelINF").Text == "Etiquetas Enviadas al Buzon: ETIQUETAS1"));
                 Assert.True(File.Exists(Path.Combine(h.OutDir, "ETIQUETAS1", "01-500003.svg")));
                 h.Ui(() => AppHost.Call(f, "comboBoxREP_TextChanged", null, EventArgs.Empty));
@@ -266,7 +257,7 @@ namespace StockmanMobile.Tests
                 Assert.Equal(12, t.iUNISER);
                 Assert.Equal(1, h.G.csART.VerEstado(t));
                 Reparto(h, 4, 2);
-                Boton(h, h.G.FrmSART, "toolBarButtonOKI");
+                h.Boton(h.G.FrmSART, "toolBarButtonOKI");
                 Assert.True(h.Esperar(() => h.G.FrmSPED.Visible));
                 string[] v = Registro(h, "lineas.txt", 2, "10001");
                 Assert.Equal(new[] { "2", "1200", "L26345" }, new[] { v[6], v[8], v[12] });
@@ -302,15 +293,15 @@ namespace StockmanMobile.Tests
                 Stockman.Datos.TArticulo t = (Stockman.Datos.TArticulo)h.G.csART.LstART[0];
                 Assert.Equal(12, t.iUNISER);
                 // The served view shows only the booked line; delete there clears it.
-                Boton(h, h.G.FrmSART, "toolBarButtonFIL");
+                h.Boton(h.G.FrmSART, "toolBarButtonFIL");
                 Assert.Equal(2, h.Ui(() => lv.Items.Count));
                 h.Ui(() => lv.Items[0].Selected = true);
-                Boton(h, h.G.FrmSART, "toolBarButtonDEL");
+                h.Boton(h.G.FrmSART, "toolBarButtonDEL");
                 Assert.Equal(0, t.iUNISER);
                 Assert.Equal("", t.sARTLOT);
-                Boton(h, h.G.FrmSART, "toolBarButtonFIL");
+                h.Boton(h.G.FrmSART, "toolBarButtonFIL");
                 // By location: a grey caption row before each location, A-01-01 first.
-                Boton(h, h.G.FrmSART, "toolBarButtonUBI");
+                h.Boton(h.G.FrmSART, "toolBarButtonUBI");
                 Assert.Equal("A-01-01", h.Ui(() => lv.Items[0].SubItems[1].Text));
                 Assert.Equal("B-01-02", h.Ui(() => lv.Items[2].SubItems[1].Text));
             }
@@ -321,7 +312,7 @@ namespace StockmanMobile.Tests
         {
             using (AppHost h = Pedido("R01", "500001"))
             {
-                Boton(h, h.G.FrmSART, "toolBarButtonCLI");
+                h.Boton(h.G.FrmSART, "toolBarButtonCLI");
                 Assert.True(h.Esperar(() => h.G.FrmSCLI.Visible));
                 Assert.Equal("Bar Pepe SL", h.Ui(() => F<Label>(h.G.FrmSCLI, "labelCLICOM").Text));
                 Assert.Equal("HOSTELERIA  BARES", h.Ui(() => F<Label>(h.G.FrmSCLI, "labelCLIGRU").Text));

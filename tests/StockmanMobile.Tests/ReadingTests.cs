@@ -30,17 +30,7 @@ namespace StockmanMobile.Tests
         /// </summary>
         private static string Leer(AppHost h, string sCOD)
         {
-            int iLEC = 0;
-            DelegateLectura dLEC = (bOKI, bLEC, sTXT) => iLEC++;
-            h.Ui(() =>
-            {
-                h.G.EntPIS.OnLectura += dLEC;
-                foreach (char c in sCOD + "\r")
-                    AppHost.Call(h.G.FrmETI, "textBoxEAN_KeyPress", h.G.FrmETI, new KeyPressEventArgs(c));
-            });
-            Assert.True(h.Esperar(() => iLEC > 0), "no answer to " + sCOD);
-            h.Ui(() => h.G.EntPIS.OnLectura -= dLEC);
-            return h.Ui(() => AppHost.Get<Label>(h.G.FrmETI, "labelINF").Text);
+            return h.Lectura(h.G.FrmETI, () => h.Leer(h.G.FrmETI, sCOD));
         }
 
         private static string Ean13(string s12)

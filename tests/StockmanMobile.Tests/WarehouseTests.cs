@@ -35,34 +35,18 @@ namespace StockmanMobile.Tests
 			h.Ui(() => AppHost.Call(f, sNOM, null, EventArgs.Empty));
 		}
 
-		/// <summary>The scanner's keys into the screen's barcode box, ending in a carriage return.</summary>
-		private static void Leer(AppHost h, Form f, string sCOD)
-		{
-			h.Ui(() => { foreach (char c in sCOD + "\r") AppHost.Call(f, "textBoxEAN_KeyPress", null, new KeyPressEventArgs(c)); });
-		}
-
 		/// <summary>A reading that is counted at once (no lot), awaited as the user waits for it.</summary>
 		private static void Contar(AppHost h, string sCOD)
 		{
 			Func<int> fTOT = () => { int n = 0; foreach (TArticulo t in h.G.csART.LstART) n += t.iUNISER; return n; };
 			int iTOT = h.Ui(fTOT);
-			Leer(h, h.G.FrmSTK, sCOD);
+			h.Leer(h.G.FrmSTK, sCOD);
 			Assert.True(h.Esperar(() => fTOT() > iTOT));
-		}
-
-		private static void Boton(AppHost h, Form f, string sBTN)
-		{
-			h.Ui(() => AppHost.Call(f, "toolBarMNU_ButtonClick", null, new ToolBarButtonClickEventArgs(AppHost.Get<ToolBarButton>(f, sBTN))));
 		}
 
 		private static void Tecla(AppHost h, Keys k)
 		{
 			h.Ui(() => AppHost.Call(h.G.FrmSTK, "textBoxEAN_KeyDown", null, new KeyEventArgs(k)));
-		}
-
-		private static string Texto(AppHost h, Form f, string sNOM)
-		{
-			return h.Ui(() => AppHost.Get<Control>(f, sNOM).Text);
 		}
 
 		private static ListView Lista(AppHost h)
@@ -74,14 +58,14 @@ namespace StockmanMobile.Tests
 		private static void LecheConLote(AppHost h, string sLOT)
 		{
 			int iCNT = h.G.csART.LstART.Count;
-			Leer(h, h.G.FrmSTK, LECHE);
-			Assert.True(h.Esperar(() => h.G.EntPIS.Visible && Texto(h, h.G.FrmSTK, "labelINF") == "Falta Lote"));
+			h.Leer(h.G.FrmSTK, LECHE);
+			Assert.True(h.Esperar(() => h.G.EntPIS.Visible && h.Texto(h.G.FrmSTK, "labelINF") == "Falta Lote"));
 			h.Ui(() =>
 			{
 				AppHost.Get<ComboBox>(h.G.EntPIS, "comboBoxLOT").Text = sLOT;
 				AppHost.Get<TextBox>(h.G.EntPIS, "textBoxCAD").Text = "301231";
 			});
-			Boton(h, h.G.FrmSTK, "toolBarButtonOKI");
+			h.Boton(h.G.FrmSTK, "toolBarButtonOKI");
 			Assert.True(h.Esperar(() => h.G.csART.LstART.Count > iCNT || !h.G.EntPIS.Visible));
 		}
 
@@ -131,10 +115,10 @@ namespace StockmanMobile.Tests
 				Assert.True(h.Esperar(() => h.G.csART.LstART.Count == 2));
 				h.Ui(() => Lista(h).Items[0].Selected = true);
 				Assert.Equal(1, h.Ui(() => AppHost.Get<TabControl>(h.G.FrmSTK, "tabControlPRI").SelectedIndex));
-				Assert.Equal("1", Texto(h, h.G.FrmSTK, "textBoxALMCAJ"));
-				Assert.Equal("7", Texto(h, h.G.FrmSTK, "textBoxALMPIE"));
-				Assert.Equal("15", Texto(h, h.G.FrmSTK, "textBoxUNXCAJ"));
-				Assert.Equal("90", Texto(h, h.G.FrmSTK, "textBoxUNXPIE"));
+				Assert.Equal("1", h.Texto(h.G.FrmSTK, "textBoxALMCAJ"));
+				Assert.Equal("7", h.Texto(h.G.FrmSTK, "textBoxALMPIE"));
+				Assert.Equal("15", h.Texto(h.G.FrmSTK, "textBoxUNXCAJ"));
+				Assert.Equal("90", h.Texto(h.G.FrmSTK, "textBoxUNXPIE"));
 			}
 		}
 
@@ -148,9 +132,9 @@ namespace StockmanMobile.Tests
 				h.Ui(() => h.G.FrmSTK.ListViewARTLoad(new ArrayList { t }));
 				Assert.Equal(3, h.Ui(() => Lista(h).Items.Count));
 				h.Ui(() => Lista(h).Items[1].Selected = true);
-				Assert.Equal("1", Texto(h, h.G.FrmSTK, "textBoxALMCAJ"));
-				Assert.Equal("3", Texto(h, h.G.FrmSTK, "textBoxALMPIE"));
-				Assert.Equal(2.5m.ToString(), Texto(h, h.G.FrmSTK, "textBoxALMKIL"));
+				Assert.Equal("1", h.Texto(h.G.FrmSTK, "textBoxALMCAJ"));
+				Assert.Equal("3", h.Texto(h.G.FrmSTK, "textBoxALMPIE"));
+				Assert.Equal(2.5m.ToString(), h.Texto(h.G.FrmSTK, "textBoxALMKIL"));
 			}
 		}
 
@@ -162,10 +146,10 @@ namespace StockmanMobile.Tests
 				Contar(h, AGUA);
 				Contar(h, AGUA6);
 				Assert.True(h.Esperar(() => h.G.csART.LstART.Count == 2));
-				Boton(h, h.G.FrmSTK, "toolBarButtonFIL");
+				h.Boton(h.G.FrmSTK, "toolBarButtonFIL");
 				h.Ui(() => Lista(h).Items[1].Selected = true);
 				Assert.True(h.Ui(() => AppHost.Get<ToolBarButton>(h.G.FrmSTK, "toolBarButtonDEL").Enabled));
-				Boton(h, h.G.FrmSTK, "toolBarButtonDEL");
+				h.Boton(h.G.FrmSTK, "toolBarButtonDEL");
 				Assert.Single(h.G.csART.LstART);
 				Assert.Equal(AGUA, ((TArticulo)h.G.csART.LstART[0]).sEANCOD);
 				Assert.Equal(2, h.Ui(() => Lista(h).Items.Count));
@@ -201,8 +185,8 @@ namespace StockmanMobile.Tests
 				LecheConLote(h, "L26345");
 				Assert.True(h.Esperar(() => h.G.csART.LstART.Count == 3));
 				h.Respuesta = s => DialogResult.OK;
-				Boton(h, h.G.FrmSTK, "toolBarButtonOKI");
-				Assert.True(h.Esperar(() => Texto(h, h.G.FrmSTK, "labelINF") == "Articulos Enviados"));
+				h.Boton(h.G.FrmSTK, "toolBarButtonOKI");
+				Assert.True(h.Esperar(() => h.Texto(h.G.FrmSTK, "labelINF") == "Articulos Enviados"));
 				Assert.Empty(h.G.csART.LstART);
 				Assert.Contains("40001#7#0#0#0", h.Datos(Path.Combine("01", "stock.txt")));
 				Assert.Contains("10001#1#0#0#0", h.Datos(Path.Combine("01", "stock.txt")));
@@ -218,18 +202,18 @@ namespace StockmanMobile.Tests
 				h.Ui(() => AppHost.Call(h.Frm, "pictureBoxUBI_Click", null, EventArgs.Empty));
 				Form f = h.G.FrmUBI;
 				Activar(h, f, "FAlmUBI_Activated");
-				Leer(h, f, "8412345000027");
-				Assert.True(h.Esperar(() => Texto(h, f, "labelARTCOD") == "10002"));
-				Assert.Equal("A-02-03", Texto(h, f, "labelUBIFIJ"));
+				h.Leer(f, "8412345000027");
+				Assert.True(h.Esperar(() => h.Texto(f, "labelARTCOD") == "10002"));
+				Assert.Equal("A-02-03", h.Texto(f, "labelUBIFIJ"));
 				h.Ui(() =>
 				{
 					AppHost.Get<TextBox>(f, "textBoxUBI").Text = "B-07-01";
 					AppHost.Get<RadioButton>(f, "radioButtonSEG").Checked = true;
 				});
-				Boton(h, f, "toolBarButtonOKI");
-				Assert.True(h.Esperar(() => Texto(h, f, "labelINF") == "Ubicacion Asignada"));
+				h.Boton(f, "toolBarButtonOKI");
+				Assert.True(h.Esperar(() => h.Texto(f, "labelINF") == "Ubicacion Asignada"));
 				Assert.Equal("B-07-01", h.G.tbART.Leer("10002").vARTUBI[1]);
-				Assert.Equal("B-07-01", Texto(h, f, "labelUBISEG"));
+				Assert.Equal("B-07-01", h.Texto(f, "labelUBISEG"));
 				Assert.Contains(h.Datos(Path.Combine("01", "articulos.txt")), s => s.StartsWith("10002#") && s.Split('#')[18] == "B-07-01");
 			}
 		}
@@ -241,31 +225,31 @@ namespace StockmanMobile.Tests
 			using (AppHost h = Stock())
 			{
 				// A reading waiting for its lot is the one the new-barcode screen starts from.
-				Leer(h, h.G.FrmSTK, "8412345000027");
+				h.Leer(h.G.FrmSTK, "8412345000027");
 				Assert.True(h.Esperar(() => h.G.EntPIS.Visible));
-				Boton(h, h.G.FrmSTK, "toolBarButtonEAN");
+				h.Boton(h.G.FrmSTK, "toolBarButtonEAN");
 				Form f = h.G.FrmEAN;
 				Activar(h, h.G.FrmSTK, "FAlmSTK_Deactivate");
 				Activar(h, f, "FEanADD_Activated");
-				Assert.Equal("8412345000027", Texto(h, f, "textBoxEANCOD"));
-				Assert.Equal("10002", Texto(h, f, "textBoxARTCOD"));
+				Assert.Equal("8412345000027", h.Texto(f, "textBoxEANCOD"));
+				Assert.Equal("10002", h.Texto(f, "textBoxARTCOD"));
 
-				Leer(h, f, NUEVO);
-				Assert.True(h.Esperar(() => Texto(h, f, "labelINF") == "Articulo SIN Alta"));
-				Assert.Equal(NUEVO, Texto(h, f, "textBoxEANCOD"));
+				h.Leer(f, NUEVO);
+				Assert.True(h.Esperar(() => h.Texto(f, "labelINF") == "Articulo SIN Alta"));
+				Assert.Equal(NUEVO, h.Texto(f, "textBoxEANCOD"));
 				Assert.True(h.Esperar(() => AppHost.Get<ComboBox>(f, "comboBoxPRO").Items.Count > 0));
 
-				Boton(h, f, "toolBarButtonOKI");
+				h.Boton(f, "toolBarButtonOKI");
 				Assert.True(h.Visto("Falta el Tipo de Codigo"));
 				h.Ui(() => AppHost.Get<ComboBox>(f, "comboBoxTIP").SelectedItem = "PIEZA");
-				Boton(h, f, "toolBarButtonOKI");
+				h.Boton(f, "toolBarButtonOKI");
 				Assert.True(h.Esperar(() => !f.Visible));
 				Assert.Equal(Global.FRM_STK, h.G.iFrmACT);
 				Assert.Contains("10002#" + NUEVO + "#0#0#0#0#0#0", h.Datos(Path.Combine("01", "eans.txt")));
 
 				// The next reading resolves from the local table, without asking the server.
 				Activar(h, h.G.FrmSTK, "FAlmSTK_Activated");
-				Leer(h, h.G.FrmSTK, NUEVO);
+				h.Leer(h.G.FrmSTK, NUEVO);
 				Assert.Equal("10002", h.G.csPIS.tPIS.sARTCOD);
 			}
 		}
