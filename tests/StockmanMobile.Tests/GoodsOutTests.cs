@@ -136,7 +136,7 @@ namespace StockmanMobile.Tests
             using (AppHost h = Pedido("R02", "500004"))
             {
                 Assert.False(h.Ui(() => F<Panel>(h.G.FrmSART, "panelEAN").Enabled));
-                Assert.Equal("RECOGIDA", h.Ui(() => F<Label>(h.G.FrmSART, "labelINF").Text));
+                Assert.Equal("RECOGIDA", h.Texto(h.G.FrmSART, "labelINF"));
             }
         }
 
@@ -150,7 +150,7 @@ namespace StockmanMobile.Tests
                 h.Boton(h.G.FrmSART, "toolBarButtonDEL");
                 Reparto(h, 0, 2);
                 h.Boton(h.G.FrmSART, "toolBarButtonOKI");
-                Assert.Equal("Falta Información Requerida", h.Ui(() => F<Label>(h.G.FrmSART, "labelINF").Text));
+                Assert.Equal("Falta Información Requerida", h.Texto(h.G.FrmSART, "labelINF"));
 
                 Reparto(h, 4, 2);
                 h.Boton(h.G.FrmSART, "toolBarButtonOKI");
@@ -170,7 +170,7 @@ namespace StockmanMobile.Tests
             {
                 Reparto(h, 4, 2);
                 h.Ui(() => AppHost.Call(h.G.FrmSART, "pictureBoxIMP_Click", null, EventArgs.Empty));
-                Assert.Equal("Etiquetas Enviadas a Impresora", h.Ui(() => F<Label>(h.G.FrmSART, "labelINF").Text));
+                Assert.Equal("Etiquetas Enviadas a Impresora", h.Texto(h.G.FrmSART, "labelINF"));
                 string sDIR = Path.Combine(h.OutDir, "ETIQUETAS1");
                 Assert.True(h.Esperar(() => Directory.Exists(sDIR) && Directory.GetFiles(sDIR).Length == 2));
                 string sSVG = File.ReadAllText(Directory.GetFiles(sDIR)[0]);
@@ -226,7 +226,7 @@ namespace StockmanMobile.Tests
                 Assert.True(h.Esperar(() => F<Label>(f, "labelINF").Text == "Etiquetas Enviadas al Buzon: ETIQUETAS1"));
                 Assert.True(File.Exists(Path.Combine(h.OutDir, "ETIQUETAS1", "01-500003.svg")));
                 h.Ui(() => AppHost.Call(f, "comboBoxREP_TextChanged", null, EventArgs.Empty));
-                Assert.Equal("003", h.Ui(() => F<TextBox>(f, "textBoxDES").Text));
+                Assert.Equal("003", h.Texto(f, "textBoxDES"));
             }
         }
 
@@ -314,8 +314,8 @@ namespace StockmanMobile.Tests
             {
                 h.Boton(h.G.FrmSART, "toolBarButtonCLI");
                 Assert.True(h.Esperar(() => h.G.FrmSCLI.Visible));
-                Assert.Equal("Bar Pepe SL", h.Ui(() => F<Label>(h.G.FrmSCLI, "labelCLICOM").Text));
-                Assert.Equal("HOSTELERIA  BARES", h.Ui(() => F<Label>(h.G.FrmSCLI, "labelCLIGRU").Text));
+                Assert.Equal("Bar Pepe SL", h.Texto(h.G.FrmSCLI, "labelCLICOM"));
+                Assert.Equal("HOSTELERIA  BARES", h.Texto(h.G.FrmSCLI, "labelCLIGRU"));
                 h.Ui(() => h.G.FrmSCLI.Close());
                 Assert.True(h.Esperar(() => !h.G.FrmSCLI.Visible && h.G.FrmSART.Visible));
             }
