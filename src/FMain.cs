@@ -989,8 +989,6 @@ namespace Stockman
 									{
 										MessageBox.Show(sUNX[1]);
 									}
-									// The answer to a scan note (STM000) is no send's result: the screen stays.
-									else break;
 									switch(csGLO.iFrmACT)
 									{
 										case Global.FRM_SART:

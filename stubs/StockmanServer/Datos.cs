@@ -212,7 +212,7 @@ namespace StockmanServer
                 case "pedr630.sh": return Reparto(sEMP, vARG, sUSU);
                 case "STM000":
                     Anotar("STM000 " + sEMP + " " + sUSU + " " + string.Join(" ", vARG));
-                    return new List<string> { "OK@STM000" };
+                    return new List<string>();
                 case "STM5002": return CerrarSalida(sEMP, sCMD, PEDIDOS, LINEAS, a0, a1, lREC);
                 case "STM5102": return CerrarSalida(sEMP, sCMD, CARGAS, CARLIN, a0, a1, lREC);
                 case "STM5301": return CerrarEntrada(sEMP, a0, lREC);
