@@ -207,7 +207,7 @@ namespace StockmanServer
             lock (srv.Bloqueo) r = dat.Ejecutar(sEMP, sCMD, vARG, lREC, sUSU);
             foreach (string s in r) Unx(s);
             int n = r.Count;
-            string sULT = r[n - 1];
+            string sULT = n > 0 ? r[n - 1] : "no answer";
             Log(sEMP + " " + sCMD + " " + string.Join(" ", vARG) + " -> " + (sULT.EndsWith("@>") ? (n - 1) + " answer texts + end" : sULT));
         }
     }
