@@ -108,12 +108,6 @@ namespace Stockman
 			textBoxEAN.Focus();
 		}
 
-		private void EntPIS_OnLectura(bool bOKI,bool bLEC,string sTXT)
-		{
-			labelINF.Text=sTXT;
-			textBoxEAN.Focus();
-		}
-
 		private void Envio_Unix(bool bOK)
 		{
 			toolBarButtonOKI.Enabled=true;
@@ -253,7 +247,6 @@ namespace Stockman
 
 						// The code read is the one to add, even when no table knows it.
 						textBoxEANCOD.Text=sEAN;
-						csGLO.EntPIS.Lectura(1, sEAN);
 					}
 					ibEAN=0;
 				}
@@ -263,26 +256,10 @@ namespace Stockman
 		private void FEanADD_Activated(object sender, System.EventArgs e)
 		{
 			textBoxEAN.Focus();
-
-			csGLO.EntPIS.OnLectura+=new DelegateLectura(EntPIS_OnLectura);
-			// The shared reading control is hosted here (hidden) while this screen is open; the
-			// current reading is kept, as Inicio shows it.
-			if (!panelENT.Controls.Contains(csGLO.EntPIS))
-			{
-				csGLO.EntPIS.Visible=false;
-				csGLO.EntPIS.Inicio(textBoxEAN, false);
-				panelENT.Controls.Add(csGLO.EntPIS);
-			}
-		}
-
-		private void FEanADD_Deactivate(object sender, System.EventArgs e)
-		{
-			csGLO.EntPIS.OnLectura-=new DelegateLectura(EntPIS_OnLectura);
 		}
 
 		private void FEanADD_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			panelENT.Controls.Remove(csGLO.EntPIS);
 			// The calling screen is active again, so its readings behave as before.
 			csGLO.iFrmACT=(short)iFRM;
 			e.Cancel=true;
@@ -564,7 +541,6 @@ namespace Stockman
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Name = "FEanADD";
 			this.Text = "Codigo de Barras";
-			this.Deactivate += new System.EventHandler(this.FEanADD_Deactivate);
 			this.Activated += new System.EventHandler(this.FEanADD_Activated);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.FEanADD_Closing);
 			this.panelEAN.ResumeLayout(false);

@@ -234,9 +234,13 @@ namespace StockmanMobile.Tests
 				Assert.Equal("8412345000027", h.Texto(f, "textBoxEANCOD"));
 				Assert.Equal("10002", h.Texto(f, "textBoxARTCOD"));
 
+				// A code read only fills the code field: no reading runs on the screen below.
 				h.Leer(f, NUEVO);
-				Assert.True(h.Esperar(() => h.Texto(f, "labelINF") == "Articulo SIN Alta"));
 				Assert.Equal(NUEVO, h.Texto(f, "textBoxEANCOD"));
+				h.Leer(f, "8412345000041");
+				Assert.Equal("8412345000041", h.Texto(f, "textBoxEANCOD"));
+				Assert.Equal("10002", h.G.csPIS.tPIS.sARTCOD);
+				h.Leer(f, NUEVO);
 				Assert.True(h.Esperar(() => AppHost.Get<ComboBox>(f, "comboBoxPRO").Items.Count > 0));
 
 				h.Boton(f, "toolBarButtonOKI");
