@@ -222,12 +222,14 @@ namespace Stockman
             toolBarButtonIMP.ImageIndex = 4;
             csGLO.csPIS.tPIS.bCPL = false;
           }
+          textBoxEAN.Focus();
           break;
         case btnEAN:
           csGLO.FEanADDShow(1);
           break;
         case btnCPL:
           ActivarComplemento();
+          textBoxEAN.Focus();
           break;
       }
     }
