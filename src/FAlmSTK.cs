@@ -23,6 +23,7 @@ namespace Stockman
 
 		private bool bFoco=false;
 		private int ibEAN=0;
+		private int iFIL=-1;
 		private byte[] btEAN = new byte[250];
 
 		private Global csGLO;
@@ -238,6 +239,7 @@ namespace Stockman
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				listViewART.Items.Clear();
+				iFIL=-1;
 				listViewART.BeginUpdate();
 
 				int iNUM=0;
@@ -566,25 +568,26 @@ namespace Stockman
 
 				switch(e.KeyValue)
 				{
-					// iSelART moves over list rows here, while selecting with the stylus sets it
-					// to the article index from column 0; the two differ once an article is split
-					// into two rows.
-					case 40:csGLO.csART.iSelART++; break;
-					case 38:csGLO.csART.iSelART--; break;
+					// The arrows move over list rows; iSelART takes the row's article index from
+					// column 0, as selecting with the stylus does.
+					case 40:iFIL++; break;
+					case 38:iFIL--; break;
 					case 133:labelINF.Text="Pedir Lote"; break;
 				}
 
 				// The upper bound excludes the last row, which is always the "Fin de Lista" row;
 				// moving outside the range clears the selection to -1.
-				if (csGLO.csART.iSelART > -1 && csGLO.csART.iSelART < listViewART.Items.Count - 1)
+				if (iFIL > -1 && iFIL < listViewART.Items.Count - 1)
 				{
 					toolBarButtonDEL.Enabled=true;
-					listViewART.Items[csGLO.csART.iSelART].ForeColor=Color.Blue;
-                    labelINF.Text = listViewART.Items[csGLO.csART.iSelART].SubItems[1].Text;
+					listViewART.Items[iFIL].ForeColor=Color.Blue;
+                    labelINF.Text = listViewART.Items[iFIL].SubItems[1].Text;
+					csGLO.csART.iSelART=int.Parse(listViewART.Items[iFIL].Text);
 				}
 				else
 				{
 					toolBarButtonDEL.Enabled=false;
+					iFIL=-1;
 					csGLO.csART.iSelART=-1;
 				}
 			}
@@ -649,6 +652,7 @@ namespace Stockman
 				if (listViewART.Items[iNUM].Text != "")
 				{
 					csGLO.csART.iSelART=int.Parse(listViewART.Items[iNUM].Text);
+					iFIL=iNUM;
 					VisualizarArticulo(listViewART.Items[iNUM].SubItems[5].Text);
 					if (csGLO.csART.iAccART == 0) toolBarButtonDEL.Enabled=false; else toolBarButtonDEL.Enabled=true;
 				}

@@ -28,6 +28,7 @@ namespace Stockman
 		public bool          bModificado		= false;
 		private bool         bFoco				= false;
 		private int          ibEAN				= 0;
+		private int          iFIL				= -1;
 		private byte[]       btEAN				= new byte[250];
 
 		public DelegateArrayList ListViewARTLoad;
@@ -230,6 +231,7 @@ namespace Stockman
 			} else {
 				try {
 					listViewART.Items.Clear();
+					iFIL = -1;
 					int            i = 0;
 					ListViewItem   l = null;
 					int            iEST, iBUL, iUNI;
@@ -547,10 +549,10 @@ namespace Stockman
 				}
 				switch (e.KeyValue) {
 					case 40:
-						csGLO.csART.iSelART++;
+						iFIL++;
 						break;
 					case 38:
-						csGLO.csART.iSelART--;
+						iFIL--;
 						break;
 					case 133:
 						labelINF.Text = "Pedir Lote";
@@ -558,12 +560,14 @@ namespace Stockman
 				}
 				// The limit Count - 1 keeps the selection off the closing "Fin de Lista" row. Out
 				// of range, the selection resets to -1 and delete is disabled.
-				if (csGLO.csART.iSelART > -1 && csGLO.csART.iSelART < listViewART.Items.Count - 1) {
+				if (iFIL > -1 && iFIL < listViewART.Items.Count - 1) {
 					toolBarButtonDEL.Enabled = true;
-					listViewART.Items[csGLO.csART.iSelART].ForeColor = Color.Blue;
-					labelINF.Text = listViewART.Items[csGLO.csART.iSelART].SubItems[1].Text;
+					listViewART.Items[iFIL].ForeColor = Color.Blue;
+					labelINF.Text = listViewART.Items[iFIL].SubItems[1].Text;
+					csGLO.csART.iSelART = int.Parse(listViewART.Items[iFIL].Text);
 				} else {
 					toolBarButtonDEL.Enabled = false;
+					iFIL = -1;
 					csGLO.csART.iSelART      = -1;
 				}
 			}
@@ -617,6 +621,7 @@ namespace Stockman
 				int n = listViewART.SelectedIndices[0];
 				if (listViewART.Items[n].Text != "") {
 					csGLO.csART.iSelART = int.Parse(listViewART.Items[n].Text);
+					iFIL = n;
 					// In filter 0, tapping a row starts a read for that article. Its code, cases,
 					// units and units per case are taken from the row's columns 5, 2, 3 and 6.
 					if (csGLO.csART.iAccART == 0) {

@@ -207,9 +207,9 @@ namespace Stockman
             this.panelINF.BackColor = System.Drawing.Color.LightGreen;
             this.panelINF.Controls.Add(this.labelINF);
             this.panelINF.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panelINF.Location = new System.Drawing.Point(0, 248);
+            this.panelINF.Location = new System.Drawing.Point(0, 234);
             this.panelINF.Name = "panelINF";
-            this.panelINF.Size = new System.Drawing.Size(240, 20);
+            this.panelINF.Size = new System.Drawing.Size(240, 34);
             // 
             // labelINF
             // 
@@ -217,7 +217,7 @@ namespace Stockman
             this.labelINF.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
             this.labelINF.Location = new System.Drawing.Point(2, 3);
             this.labelINF.Name = "labelINF";
-            this.labelINF.Size = new System.Drawing.Size(224, 15);
+            this.labelINF.Size = new System.Drawing.Size(224, 30);
             this.labelINF.Text = "INF";
             // 
             // label1

@@ -33,6 +33,7 @@ namespace Stockman
 		private bool bUbic = false;
 		private bool bAsig = false;
 		private int ibEAN = 0;
+		private int iFIL = -1;
 		private byte[] btEAN = new byte[250];
 
 		private System.Windows.Forms.ImageList	imageListMNU;
@@ -286,7 +287,7 @@ namespace Stockman
 			this.labelCLI.ForeColor = System.Drawing.Color.Black;
 			this.labelCLI.Location = new System.Drawing.Point(4, 2);
 			this.labelCLI.Name = "labelCLI";
-			this.labelCLI.Size = new System.Drawing.Size(200, 11);
+			this.labelCLI.Size = new System.Drawing.Size(200, 13);
 			this.labelCLI.Text = "Cliente";
 			// 
 			// label6
@@ -512,7 +513,7 @@ namespace Stockman
 			this.labelPEDNUM.ForeColor = System.Drawing.Color.Blue;
 			this.labelPEDNUM.Location = new System.Drawing.Point(56, 10);
 			this.labelPEDNUM.Name = "labelPEDNUM";
-			this.labelPEDNUM.Size = new System.Drawing.Size(82, 15);
+			this.labelPEDNUM.Size = new System.Drawing.Size(82, 19);
 			this.labelPEDNUM.Text = "0";
 			// 
 			// labelPED
@@ -844,6 +845,7 @@ namespace Stockman
 				try
 				{
 					listViewART.Items.Clear();	
+					iFIL = -1;
 					int iIND = 0;
 					ListViewItem	Item=null;
 					// Every article row stores its position in LstART as its text. Selection and
@@ -1341,6 +1343,7 @@ namespace Stockman
 				if (listViewART.Items[intIndex].Text != "" && listViewART.Items[intIndex].Text != "999")
 				{
 					csGLO.csART.iSelART = int.Parse(listViewART.Items[intIndex].Text);
+					iFIL = intIndex;
 //IN: CODIGO
 					if (csGLO.csART.iAccART == 0)
 					{
@@ -1490,25 +1493,28 @@ namespace Stockman
 				switch (e.KeyValue)
 				{
 					case 0x28://IN: ABAJO
-						csGLO.csART.iSelART++;
+						iFIL++;
 						break;
 					case 0x26:	//IN: Arriba
-						csGLO.csART.iSelART--;
+						iFIL--;
 						break;
 					case 0x85:	//IN: F6
 						labelINF.Text = "Pedir Lote";
 						break;
 				}
 				// The upper bound excludes the last list row, the closing row.
-				if (csGLO.csART.iSelART > -1 && csGLO.csART.iSelART < listViewART.Items.Count-1)
+				// A location separator row has no article: delete stays off there.
+				if (iFIL > -1 && iFIL < listViewART.Items.Count-1)
 				{
-					toolBarButtonDEL.Enabled = true;
-					listViewART.Items[csGLO.csART.iSelART].ForeColor = System.Drawing.Color.Blue;
-					labelINF.Text = listViewART.Items[csGLO.csART.iSelART].SubItems[1].Text;
+					toolBarButtonDEL.Enabled = listViewART.Items[iFIL].Text != "";
+					listViewART.Items[iFIL].ForeColor = System.Drawing.Color.Blue;
+					labelINF.Text = listViewART.Items[iFIL].SubItems[1].Text;
+					csGLO.csART.iSelART = toolBarButtonDEL.Enabled ? int.Parse(listViewART.Items[iFIL].Text) : -1;
 				}
 				else
 				{
 					toolBarButtonDEL.Enabled = false;
+					iFIL = -1;
 					csGLO.csART.iSelART = -1;
 				}
 			}

@@ -857,7 +857,7 @@ namespace Stockman.Pistola
                 }
                 // RENDER DE LOTE AUTOMATICO para Articulo
                 //
-                if(csGLO.iFrmACT != 1 && csGLO.iFrmACT != 8 && csGLO.csPIS.tPIS.sEANLOT == "" && csGLO.csPIS.tPIS.sLOTTIP != "N" && csGLO.csEMP.tEMP.sLOTTIP == "A") {
+                if(csGLO.iFrmACT != 1 && csGLO.iFrmACT != 8 && csGLO.csPIS.tPIS.sEANLOT == "" && csGLO.csPIS.tPIS.sLOTTIP != "N" && csGLO.csEMP.tEMP.sLOTTIP == "A" && (csGLO.iFrmACT != 2 || csGLO.FrmSART.toolBarButtonLOT.ImageIndex == ImgLSI)) {
                     if(csGLO.csPIS.tPIS.sARTLOTU != "") csGLO.csPIS.tPIS.sEANLOT = csGLO.csPIS.tPIS.sARTLOTU;
                     else csGLO.csPIS.tPIS.sEANLOT = csGLO.tbART.GetLote(csGLO.csPIS.tPIS.sARTCOD);
                 }

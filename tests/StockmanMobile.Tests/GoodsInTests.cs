@@ -241,6 +241,21 @@ namespace StockmanMobile.Tests
 		}
 
 		[Fact]
+		public void ArrowKeysSelectTheRowsArticleForDelete()
+		{
+			using (AppHost h = Abrir("800001"))
+			{
+				// 121 units of Leche in boxes of 6 show as a boxes row and a loose row, then Agua.
+				h.Ui(() => { Linea(h, 0).iUNIPED = 121; Linea(h, 0).iARTUCJ = 6; h.G.FrmEART.ListViewARTLoad(h.G.csART.LstART); });
+				for (int i = 0; i < 3; i++) h.Ui(() => AppHost.Call(h.G.FrmEART, "textBoxEAN_KeyDown", null, new KeyEventArgs(Keys.Down)));
+				Assert.Equal(1, h.G.csART.iSelART);
+				Boton(h, 4);
+				Assert.False(Linea(h, 1).bARTOKI);
+				Assert.True(Linea(h, 0).bARTOKI);
+			}
+		}
+
+		[Fact]
 		public void TheLabelButtonOpensTheCheckCodeScreenAndComesBack()
 		{
 			using (AppHost h = Abrir("800001"))

@@ -208,6 +208,31 @@ namespace StockmanMobile.Tests
         }
 
         [Fact]
+        public void WithAutomaticLotsSwitchedOffABoxScanGetsNoLot()
+        {
+            using (AppHost h = AppHost.Start(sEJE: "2025"))
+            {
+                h.Cargar("02");
+                h.Ui(() =>
+                {
+                    h.G.FSalCARShow();
+                    h.G.FrmSCAR.dateTimePickerSER.Value = new DateTime(2025, 12, 13);
+                });
+                Assert.True(h.Esperar(() => F<ListView>(h.G.FrmSCAR, "listViewCAR").Items.Count == 1));
+                Tocar(h, h.G.FrmSCAR, "listViewCAR", "700101");
+                Picking(h);
+                // A GS1 box with its lot makes L26345 the article's automatic lot.
+                Leer(h, "(01)18412345000017(10)L26345", "L26345");
+                Assert.Equal("L26345", h.G.tbART.GetLote("10001"));
+                h.Boton(h.G.FrmSART, "toolBarButtonLOT");
+                Assert.Equal("Lote Automatico OFF", h.Texto(h.G.FrmSART, "labelINF"));
+                h.Leer(h.G.FrmSART, "18412345000017");
+                Assert.True(h.Esperar(() => h.G.EntPIS.Visible && h.G.csPIS.tPIS.sARTCOD == "10001"));
+                Assert.Equal("", h.G.csPIS.tPIS.sEANLOT);
+            }
+        }
+
+        [Fact]
         public void RepLabelsGoToTheMailboxAndTheNextRangeStartsAfterTheLastPrinted()
         {
             using (AppHost h = AppHost.Start())
@@ -304,6 +329,16 @@ namespace StockmanMobile.Tests
                 h.Boton(h.G.FrmSART, "toolBarButtonUBI");
                 Assert.Equal("A-01-01", h.Ui(() => lv.Items[0].SubItems[1].Text));
                 Assert.Equal("B-01-02", h.Ui(() => lv.Items[2].SubItems[1].Text));
+                // Arrows select the row's article (30001 is the fourth row), never a caption.
+                ToolBarButton del = F<ToolBarButton>(h.G.FrmSART, "toolBarButtonDEL");
+                for (int i = 0; i < 3; i++) h.Ui(() => AppHost.Call(h.G.FrmSART, "textBoxEAN_KeyDown", null, new KeyEventArgs(Keys.Down)));
+                Assert.False(h.Ui(() => del.Enabled));
+                h.Ui(() => AppHost.Call(h.G.FrmSART, "textBoxEAN_KeyDown", null, new KeyEventArgs(Keys.Down)));
+                Assert.Equal(2, h.G.csART.iSelART);
+                Stockman.Datos.TArticulo g = (Stockman.Datos.TArticulo)h.G.csART.LstART[2];
+                bool bOKI = g.bARTOKI;
+                h.Boton(h.G.FrmSART, "toolBarButtonDEL");
+                Assert.Equal(!bOKI, g.bARTOKI);
             }
         }
 

@@ -157,18 +157,27 @@ namespace StockmanMobile.Tests
 		}
 
 		[Fact]
-		public void ArrowKeysMoveTheSelectionAndStopBeforeTheEndRow()
+		public void ArrowKeysSelectTheRowsArticleForDeleteAndStopBeforeTheEndRow()
 		{
 			using (AppHost h = Stock())
 			{
-				Contar(h, AGUA);
-				Contar(h, AGUA6);
-				Assert.True(h.Esperar(() => h.G.csART.LstART.Count == 2));
+				// An article split into a boxes row and a loose row, then Agua: three rows.
+				TArticulo t = new TArticulo();
+				t.sARTCOD = "20001"; t.sARTDES = "Jamon"; t.iARTUCJ = 2; t.iUNISER = 3;
+				TArticulo a = new TArticulo();
+				a.sARTCOD = "40001"; a.sARTDES = "Agua"; a.iUNISER = 1;
+				h.Ui(() => { h.G.csART.LstART.Add(t); h.G.csART.LstART.Add(a); h.G.FrmSTK.ListViewARTLoad(h.G.csART.LstART); });
+				Tecla(h, Keys.Down);
 				Tecla(h, Keys.Down);
 				Tecla(h, Keys.Down);
 				Assert.Equal(1, h.G.csART.iSelART);
-				Assert.Equal(System.Drawing.Color.Blue, h.Ui(() => Lista(h).Items[1].ForeColor));
-				Assert.Equal(System.Drawing.Color.Black, h.Ui(() => Lista(h).Items[0].ForeColor));
+				Assert.Equal(System.Drawing.Color.Blue, h.Ui(() => Lista(h).Items[2].ForeColor));
+				Assert.Equal(System.Drawing.Color.Black, h.Ui(() => Lista(h).Items[1].ForeColor));
+				h.Boton(h.G.FrmSTK, "toolBarButtonDEL");
+				Assert.Same(t, Assert.Single(h.G.csART.LstART));
+				Tecla(h, Keys.Down);
+				Tecla(h, Keys.Down);
+				Assert.Equal(0, h.G.csART.iSelART);
 				Tecla(h, Keys.Down);
 				Assert.Equal(-1, h.G.csART.iSelART);
 				Assert.False(h.Ui(() => AppHost.Get<ToolBarButton>(h.G.FrmSTK, "toolBarButtonDEL").Enabled));
