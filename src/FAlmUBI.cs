@@ -191,43 +191,27 @@ namespace Stockman
 
 		private void textBoxEAN_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			bool bSEND=true;
+			btEAN[ibEAN++]=(byte)e.KeyChar;
 
-			if (ibEAN==0)
+			if (e.KeyChar == '\r')
 			{
-				switch((byte)e.KeyChar)
+				textBoxEAN.Text="";
+				if (ibEAN > 1)
 				{
-					case 27:
-					case 38:
-					case 40:
-					case 133:   bSEND=false; break;
-				}
-			}
-
-			if (bSEND)
-			{
-				btEAN[ibEAN++]=(byte)e.KeyChar;
-
-				if (e.KeyChar == '\r')
-				{
-					textBoxEAN.Text="";
-					if (ibEAN > 1)
+					string sEAN="";
+					if (btEAN[0]== 22)
 					{
-						string sEAN="";
-						if (btEAN[0]== 22)
-						{
-							IDataObject iData = Clipboard.GetDataObject();
-							sEAN = (string) iData.GetData(DataFormats.Text);
-						}
-						else
-						{
-							sEAN = System.Text.Encoding.UTF8.GetString(btEAN, 0, ibEAN - 1);
-						}
-
-						csGLO.EntPIS.Lectura(1, sEAN);
+						IDataObject iData = Clipboard.GetDataObject();
+						sEAN = (string) iData.GetData(DataFormats.Text);
 					}
-					ibEAN=0;
+					else
+					{
+						sEAN = System.Text.Encoding.UTF8.GetString(btEAN, 0, ibEAN - 1);
+					}
+
+					csGLO.EntPIS.Lectura(1, sEAN);
 				}
+				ibEAN=0;
 			}
 		}
 

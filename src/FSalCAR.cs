@@ -174,11 +174,6 @@ namespace Stockman
 		{
 			csGLO.csREP.Selected(comboBoxREP.Text.Split('-')[0]);
 		}
-
-		private void listViewCAR_ColumnClick(object sender, ColumnClickEventArgs e)
-		{
-			csGLO.csORD.Ordenar(this.listViewCAR, e.Column);
-		}
 		#endregion
 
 		protected override void Dispose(bool disposing)
@@ -307,7 +302,6 @@ namespace Stockman
 			this.listViewCAR.TabIndex = 3;
 			this.listViewCAR.View = System.Windows.Forms.View.Details;
 			this.listViewCAR.SelectedIndexChanged += new System.EventHandler(this.listViewCAR_SelectedIndexChanged);
-			this.listViewCAR.ColumnClick += new ColumnClickEventHandler(this.listViewCAR_ColumnClick);
 			// 
 			// columnHeader1
 			// 

@@ -175,11 +175,6 @@ namespace Stockman
 			e.Cancel = true;
 			this.Hide();
 		}
-
-		private void listViewRUT_ColumnClick(object sender, ColumnClickEventArgs e)
-		{
-			csGLO.csORD.Ordenar(this.listViewRUT, e.Column);
-		}
 		#endregion
 
 		protected override void Dispose(bool disposing)
@@ -350,7 +345,6 @@ namespace Stockman
 			this.listViewRUT.TabIndex = 5;
 			this.listViewRUT.View = System.Windows.Forms.View.Details;
 			this.listViewRUT.SelectedIndexChanged += new System.EventHandler(this.listViewRUT_SelectedIndexChanged);
-			this.listViewRUT.ColumnClick += new ColumnClickEventHandler(this.listViewRUT_ColumnClick);
 			// 
 			// columnHeader1
 			// 

@@ -20,17 +20,11 @@ namespace Stockman.Datos
     public TEmpresa tEMP;
     public ArrayList LstEMP;
     public bool bFIN;
-    public int iVER;
-    public bool bERR;
-    public string sINF;
 
     // Constructor
     public CEmpresa()
     {
-      sINF = "";
-      bERR = false;
       bFIN = false;
-      iVER = 0;
       tEMP = new TEmpresa();
       LstEMP = new ArrayList();
     }
@@ -45,8 +39,6 @@ namespace Stockman.Datos
     /// </summary>
     public void Clear()
     {
-      sINF = "";
-      bERR = false;
       bFIN = false;
       LstEMP.Clear();
     }
@@ -67,9 +59,11 @@ namespace Stockman.Datos
       return bSEL;
     }
 
+    /// <summary>
+    /// The list's version number, which nothing here keeps.
+    /// </summary>
     public void Version(int iNUM)
     {
-      iVER = iNUM;
     }
 
     public void Add(string sEMP)
@@ -91,8 +85,6 @@ namespace Stockman.Datos
       }
       catch
       {
-        bERR = true;
-        sINF = "Fallo en la Empresa: " + tTMP.sEMPCOD;
       }
     }
   }

@@ -16,14 +16,10 @@ namespace Stockman.Datos
     // Propiedades
     public TRepartidor tREP;
     public ArrayList LstREP;
-    public bool bERR;
-    public string sINF;
 
     // Constructor
     public CRepartidor()
     {
-      sINF = "";
-      bERR = false;
       tREP = new TRepartidor();
       LstREP = new ArrayList();
     }
@@ -35,8 +31,6 @@ namespace Stockman.Datos
 
     public void Clear()
     {
-      sINF = "";
-      bERR = false;
       LstREP.Clear();
     }
 
@@ -72,8 +66,6 @@ namespace Stockman.Datos
       }
       catch
       {
-        bERR = true;
-        sINF = "Fallo en el Repartidor: " + tTMP.sREPCOD;
       }
     }
 
@@ -93,8 +85,6 @@ namespace Stockman.Datos
       }
       catch
       {
-        bERR = true;
-        sINF = "Fallo en el Orden: " + sORD;
       }
     }
   }

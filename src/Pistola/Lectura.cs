@@ -23,7 +23,7 @@ namespace Stockman.Pistola
 			this.csINF = csINF;
 		}
 
-		#region Funciones Publicas
+		#region * Public Funciones *
 		/// <summary>
 		/// sCOD is an article code (a list row, with its boxes, units and pack size) or a scanned
 		/// barcode (iBUL, iUNI and iFOR at 0). Returns false, with the reason in csINF, only when
@@ -81,7 +81,7 @@ namespace Stockman.Pistola
 		}
 		#endregion
 
-		#region Funciones Privadas
+		#region # Private Funciones #
 		/// <summary>
 		/// Copies the article's fields onto the reading.
 		/// </summary>
@@ -152,7 +152,7 @@ namespace Stockman.Pistola
 		/// GS1-128 by application identifiers: (00) SSCC, (01)/(02) item (02: pallet content),
 		/// (10) lot, (11)/(13) production or packing date, (15) best before, (17) expiry,
 		/// (30) units, (37) boxes, (310n) net kilos with n decimals. Variable fields end at GS or
-		/// at the ']' that Etiqueta writes; the brackets of the printed text are skipped. The item
+		/// at the ']' that Etiqueta writes or at the '(' of the printed text. The item
 		/// resolves through tbEAN (GTIN-14, then without its leading zeros) and brings the
 		/// barcode's quantities where the code has none. Null when an identifier is unknown, a
 		/// field is short, or the item is not in the table.
@@ -161,7 +161,7 @@ namespace Stockman.Pistola
 		{
 			TPistola tPIS = new TPistola();
 			string sGTIN = "";
-			sCOD = sCOD.Replace("(", "").Replace(")", "");
+			sCOD = sCOD.Replace('(', GS).Replace(")", "");
 			int i = 0;
 			try
 			{

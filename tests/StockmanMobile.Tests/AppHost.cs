@@ -50,10 +50,11 @@ namespace StockmanMobile.Tests
             Directory.CreateDirectory(Path.Combine(sDir, "eti"));
             Directory.CreateDirectory(Path.Combine(sDir, "act"));
             foreach (string f in Directory.GetFiles(Path.Combine(sDir, "act"))) File.Delete(f);
-            File.WriteAllText(Path.Combine(sDir, "cfg", "stockman.cfg"),
-                "SERIPE÷127.0.0.1\nSERPOR÷" + h.Srv.Port + "\nUSUCOD÷" + sUSU + "\nEJETRA÷" + sEJE +
-                "\nETIREP÷reparto.svg\nETIASO÷reparto.svg\nETIEAN÷articulo.svg\nETIPAL÷palet.svg" +
-                "\nIMPCOD÷ETIQUETAS1\nIMPPAL÷PALETS1\nDIFDIA÷30\nSEGDIR÷" + Path.Combine(h.sTmp, "seg") + "/\nARTMAS÷False\n");
+            Stockman.Control.CCfg cfg = new Stockman.Control.CCfg();
+            cfg.sSERIPE = "127.0.0.1"; cfg.sSERPOR = h.Srv.Port.ToString(); cfg.sUSUCOD = sUSU; cfg.sEJETRA = sEJE;
+            cfg.sETIREP = cfg.sETIASO = "reparto.svg"; cfg.sETIEAN = "articulo.svg"; cfg.sETIPAL = "palet.svg";
+            cfg.sIMPCOD = "ETIQUETAS1"; cfg.sIMPPAL = "PALETS1"; cfg.sSEGDIR = Path.Combine(h.sTmp, "seg") + "/";
+            cfg.Save();
 
             ManualResetEvent evINI = new ManualResetEvent(false);
             Exception eINI = null;

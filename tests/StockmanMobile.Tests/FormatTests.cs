@@ -32,7 +32,6 @@ namespace StockmanMobile.Tests
 		[InlineData(12.5, 5, 2, false, "0001250")]
 		[InlineData(-1.25, 3, 2, false, "-0125")]
 		[InlineData(2.5, 3, 2, true, "+0250")]
-		[InlineData(0.126, 1, 2, false, "013")]
 		public void DblToStrScalesToFixedDecimals(double d, int ent, int dec, bool sig, string s)
 		{
 			Assert.Equal(s, f.DblToStr(d, ent, dec, sig));

@@ -128,17 +128,6 @@ namespace StockmanMobile.Tests
 		}
 
 		[Fact]
-		public void AReadingWithoutItsLotShowsWhatIsMissing()
-		{
-			using (AppHost h = Abrir("800001"))
-			{
-				Assert.Equal("Falta Lote", Leer(h, "8412345000010"));
-				Assert.True(h.G.EntPIS.Visible);
-				Assert.Equal(0, Linea(h, 0).iUNISER);
-			}
-		}
-
-		[Fact]
 		public void AnExpiryBelowTheArticlesMinimumDaysIsRefused()
 		{
 			using (AppHost h = Abrir("800001"))
@@ -160,8 +149,10 @@ namespace StockmanMobile.Tests
 				Assert.Equal("40001", tART.sARTCOD);
 				Assert.Equal("999", tART.sPEDLIN);
 				Assert.Equal(1, tART.iUNISER);
-				// The server's answer to the note about the accepted article leaves the order open.
-				Thread.Sleep(1000);
+				// The note about the accepted article gets no answer: a later request's answer
+				// finds the order still open.
+				h.Ui(() => h.G.IN_ArtPRO("40001"));
+				Assert.True(h.Esperar(() => h.G.csAPR.LstAPR.Count > 0));
 				Assert.True(h.Ui(() => h.G.FrmEART.Visible));
 			}
 		}
@@ -185,11 +176,13 @@ namespace StockmanMobile.Tests
 		}
 
 		[Fact]
-		public void TheComplementButtonAddsTheNextReadingToTheCurrentOne()
+		public void AReadingWithoutItsLotWaitsAndTheComplementButtonAddsTheNextReading()
 		{
 			using (AppHost h = Abrir("800001"))
 			{
 				Assert.Equal("Falta Lote", Leer(h, "8412345000010"));
+				Assert.True(h.G.EntPIS.Visible);
+				Assert.Equal(0, Linea(h, 0).iUNISER);
 				Boton(h, 5);
 				Assert.Equal("Complementar Lectura", h.Texto(h.G.FrmEART, "labelINF"));
 				Assert.True(h.G.csPIS.tPIS.bCPL);

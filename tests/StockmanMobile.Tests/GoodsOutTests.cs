@@ -141,10 +141,18 @@ namespace StockmanMobile.Tests
         }
 
         [Fact]
-        public void SendingAnOrderNeedsSequenceAndBoxesThenTheServerAppliesIt()
+        public void ScanningBooksTheLineAndSendingNeedsSequenceAndBoxesThenTheServerAppliesIt()
         {
             using (AppHost h = Pedido("R01", "500001"))
             {
+                Stockman.Datos.TArticulo t = (Stockman.Datos.TArticulo)h.G.csART.LstART[0];
+                Assert.Equal(0, h.G.csART.VerEstado(t));
+                Leer(h, "18412345000017", "L26345");
+                Assert.Equal(6, t.iUNISER);
+                Assert.Equal(0, h.G.csART.VerEstado(t));
+                Leer(h, "18412345000017", "L26345");
+                Assert.Equal(12, t.iUNISER);
+                Assert.Equal(1, h.G.csART.VerEstado(t));
                 // Line 003 unticked: it goes to the server's log instead of the order.
                 h.Ui(() => h.G.csART.iSelART = 2);
                 h.Boton(h.G.FrmSART, "toolBarButtonDEL");
@@ -158,6 +166,8 @@ namespace StockmanMobile.Tests
                 string[] v = Registro(h, "pedidos.txt", 8, "500001");
                 Assert.Equal(new[] { "A", "01", "4", "2" }, new[] { v[11], v[12], v[14], v[15] });
                 Assert.Contains("LOG 01#ANA#500001#003#30001#", Log(h));
+                v = Registro(h, "lineas.txt", 2, "10001");
+                Assert.Equal(new[] { "2", "1200", "L26345" }, new[] { v[6], v[8], v[12] });
                 // The orders come back from the server with the order's new state.
                 Assert.True(h.Esperar(() => h.G.csPED.Selected("500001") && h.G.csPED.tPED.sPEDEST == "A"));
             }
@@ -269,27 +279,6 @@ namespace StockmanMobile.Tests
         }
 
         [Fact]
-        public void ScanningBooksTheLineUntilServedAndTheServerTakesTheLot()
-        {
-            using (AppHost h = Pedido("R01", "500001"))
-            {
-                Stockman.Datos.TArticulo t = (Stockman.Datos.TArticulo)h.G.csART.LstART[0];
-                Assert.Equal(0, h.G.csART.VerEstado(t));
-                Leer(h, "18412345000017", "L26345");
-                Assert.Equal(6, t.iUNISER);
-                Assert.Equal(0, h.G.csART.VerEstado(t));
-                Leer(h, "18412345000017", "L26345");
-                Assert.Equal(12, t.iUNISER);
-                Assert.Equal(1, h.G.csART.VerEstado(t));
-                Reparto(h, 4, 2);
-                h.Boton(h.G.FrmSART, "toolBarButtonOKI");
-                Assert.True(h.Esperar(() => h.G.FrmSPED.Visible));
-                string[] v = Registro(h, "lineas.txt", 2, "10001");
-                Assert.Equal(new[] { "2", "1200", "L26345" }, new[] { v[6], v[8], v[12] });
-            }
-        }
-
-        [Fact]
         public void AnArticleNotOrderedIsAskedForAndASecondLotSplitsTheLine()
         {
             using (AppHost h = Pedido("R01", "500001"))
@@ -298,6 +287,9 @@ namespace StockmanMobile.Tests
                 Assert.True(h.Esperar(() => h.Visto("Articulo NO Pedido")));
                 // Refusing it sends a note (STM000) and the order stays open.
                 Assert.True(h.Esperar(() => Log(h).Contains("STM000 01 ANA 500001 40001")));
+                // A later request's answer comes after any answer to the note.
+                h.Ui(() => h.G.IN_ArtPRO("40001"));
+                Assert.True(h.Esperar(() => h.G.csAPR.LstAPR.Count > 0));
                 Assert.True(h.Ui(() => h.G.FrmSART.Visible));
                 Leer(h, "18412345000017", "L26345");
                 Leer(h, "18412345000017", "L26340");

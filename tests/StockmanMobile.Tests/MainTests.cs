@@ -38,7 +38,7 @@ namespace StockmanMobile.Tests
         {
             using (AppHost h = AppHost.Start("nadie"))
             {
-                Assert.True(h.Esperar(() => h.Mensajes.Count > 0));
+                Assert.True(h.Esperar(() => h.Visto("desconocido")));
                 Assert.False(h.G.SckCLI.Validado);
             }
         }

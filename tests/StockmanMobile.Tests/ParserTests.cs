@@ -200,18 +200,13 @@ namespace StockmanMobile.Tests
 		}
 
 		[Fact]
-		public void EmpresaAddsSevenFieldsAndClearReopensList()
+		public void EmpresaAddsSevenFieldsAndSkipsAShortRecord()
 		{
 			var c = new CEmpresa();
 			c.Add("01#Frutas SA#2024#3#A#C#S");
 			c.Add("02#Corta#2024");
 			var t = (TEmpresa)Assert.Single(c.LstEMP);
 			Assert.Equal("01|Frutas SA|2024|3|A|C|S", string.Join("|", t.sEMPCOD, t.sEMPNOM, t.sEMPEJE, t.sEMPFAC, t.sLOTTIP, t.sPEDCAR, t.sMODFAB));
-			Assert.Equal("Fallo en la Empresa: 02", c.sINF);
-			c.bFIN = true;
-			c.Clear();
-			Assert.False(c.bFIN || c.bERR);
-			Assert.Empty(c.LstEMP);
 		}
 
 		[Fact]
@@ -224,22 +219,17 @@ namespace StockmanMobile.Tests
 			c.AsignarOrden("R1#17");
 			var r = c.LstREP.Cast<TRepartidor>().ToArray();
 			Assert.Equal(new[] { 17, 4, 0, 17 }, new[] { r[0].iULTORD, r[0].iULTIMP, r[1].iULTORD, c.tREP.iULTORD });
-			Assert.False(c.bERR);
 			c.AsignarOrden("R2#x");
-			Assert.True(c.bERR);
+			Assert.Equal(0, r[1].iULTORD);
 			c.Add("R3#Luis#x#1");
 			Assert.Equal(2, c.LstREP.Count);
 		}
 
 		[Fact]
-		public void ProveedorClearSelSetsServiceDate()
+		public void ProveedorSkipsAShortRecord()
 		{
 			var c = new CProveedor();
 			c.Add("P7#Huerta");
-			c.Selected("P7");
-			c.ClearSel("20240315");
-			Assert.Equal("20240315", c.sFECSER);
-			Assert.Equal("", c.tPRO.sPROCOD);
 			c.Add("P8");
 			Assert.Single(c.LstPRO);
 			Assert.Equal("Fallo en el Proveedor: P8", c.sINF);

@@ -124,6 +124,19 @@ namespace StockmanMobile.Tests
         }
 
         [Fact]
+        public void ATypedGs1LotEndsAtTheNextBracket()
+        {
+            using (AppHost h = AppHost.Start())
+            {
+                h.Cargar("01");
+                Abrir(h);
+                Leer(h, "(01)18412345000017(10)L7(17)271231");
+                Assert.Equal("L7", h.G.csPIS.tPIS.sEANLOT);
+                Assert.Equal("271231", h.G.csPIS.tPIS.sEANCAD);
+            }
+        }
+
+        [Fact]
         public void ACodeOnlyTheServerKnowsIsLoadedFromItsAnswer()
         {
             using (AppHost h = AppHost.Start())
