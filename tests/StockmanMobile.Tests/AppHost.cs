@@ -154,6 +154,30 @@ namespace StockmanMobile.Tests
             Ui(() => Call(f, "toolBarMNU_ButtonClick", null, new ToolBarButtonClickEventArgs(Get<ToolBarButton>(f, sBTN))));
         }
 
+        /// <summary>
+        /// As a window manager would (Xvfb has none): raises f's Activated, which hooks up the
+        /// reading panel, or its Deactivate.
+        /// </summary>
+        public void Activar(Form f, bool bACT = true)
+        {
+            Ui(() => Call(f, bACT ? "OnActivated" : "OnDeactivate", EventArgs.Empty));
+        }
+
+        /// <summary>Taps the row of f's list sLST that shows sTXT in a column, once the list holds it.</summary>
+        public void Tocar(Form f, string sLST, string sTXT)
+        {
+            ListView lv = Get<ListView>(f, sLST);
+            Func<ListViewItem> fFIL = () =>
+            {
+                foreach (ListViewItem i in lv.Items)
+                    foreach (ListViewItem.ListViewSubItem s in i.SubItems)
+                        if (s.Text == sTXT) return i;
+                return null;
+            };
+            Xunit.Assert.True(Esperar(() => f.Visible && fFIL() != null), sTXT + " not in " + sLST);
+            Ui(() => fFIL().Selected = true);
+        }
+
         public string Texto(Form f, string sNOM)
         {
             return Ui(() => Get<Control>(f, sNOM).Text);

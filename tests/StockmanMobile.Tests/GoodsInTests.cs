@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Stockman;
 using Stockman.Datos;
@@ -23,47 +22,12 @@ namespace StockmanMobile.Tests
 			if (aDAT != null) aDAT(h);
 			h.Cargar("01");
 			h.Ui(() => AppHost.Call(h.Frm, "pictureBoxENT_Click", null, EventArgs.Empty));
-			Tocar(h, h.G.FrmEPRO, "listViewPRO", "00101");
+			h.Tocar(h.G.FrmEPRO, "listViewPRO", "00101");
 			Assert.True(h.Esperar(() => h.G.FrmEPED.Visible && h.G.csPRO.tPRO.sPROCOD == "00101"));
-			Tocar(h, h.G.FrmEPED, "listViewPED", sPED);
+			h.Tocar(h.G.FrmEPED, "listViewPED", sPED);
 			Assert.True(h.Esperar(() => h.G.FrmEART.Visible && h.G.csART.bFIN));
-			Activar(h);
+			h.Activar(h.G.FrmEART);
 			return h;
-		}
-
-		/// <summary>Xvfb has no window manager to activate the screen, which hooks up the reading control.</summary>
-		private static void Activar(AppHost h)
-		{
-			h.Ui(() => AppHost.Call(h.G.FrmEART, "OnActivated", EventArgs.Empty));
-		}
-
-		/// <summary>Taps the row whose first column is sCOD once the list holds it.</summary>
-		private static void Tocar(AppHost h, Form f, string sLST, string sCOD)
-		{
-			ListView lv = AppHost.Get<ListView>(f, sLST);
-			Assert.True(h.Esperar(() => f.Visible && Fila(lv, sCOD) >= 0));
-			h.Ui(() => lv.Items[Fila(lv, sCOD)].Selected = true);
-		}
-
-		private static int Fila(ListView lv, string sCOD)
-		{
-			foreach (ListViewItem l in lv.Items) if (l.Text == sCOD) return l.Index;
-			return -1;
-		}
-
-		/// <summary>On the UI thread: taps FEntART's row of article sART (column 5), as the list shows it now.</summary>
-		private static void Fila(AppHost h, string sART)
-		{
-			foreach (ListViewItem l in AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items)
-				if (l.SubItems[5].Text == sART) { l.Selected = true; return; }
-			throw new Exception("no row of " + sART);
-		}
-
-		/// <summary>Taps button iBTN of FEntART's toolbar (0 exit, 1 OK/send, 2 filter, 3 labels, 4 delete, 5 complement).</summary>
-		private static void Boton(AppHost h, int iBTN)
-		{
-			ToolBar tb = AppHost.Get<ToolBar>(h.G.FrmEART, "toolBarMNU");
-			h.Ui(() => AppHost.Call(h.G.FrmEART, "toolBarMNU_ButtonClick", tb, new ToolBarButtonClickEventArgs(tb.Buttons[iBTN])));
 		}
 
 		/// <summary>
@@ -183,7 +147,7 @@ namespace StockmanMobile.Tests
 				Assert.Equal("Falta Lote", Leer(h, "8412345000010"));
 				Assert.True(h.G.EntPIS.Visible);
 				Assert.Equal(0, Linea(h, 0).iUNISER);
-				Boton(h, 5);
+				h.Boton(h.G.FrmEART, "toolBarButtonCPL");
 				Assert.Equal("Complementar Lectura", h.Texto(h.G.FrmEART, "labelINF"));
 				Assert.True(h.G.csPIS.tPIS.bCPL);
 				Leer(h, "(17)" + DateTime.Now.AddDays(200).ToString("yyMMdd") + "(10)L27002");
@@ -197,7 +161,7 @@ namespace StockmanMobile.Tests
 		{
 			using (AppHost h = Abrir("800001"))
 			{
-				Assert.Equal("Falta Lote", h.Lectura(h.G.FrmEART, () => Fila(h, "10001")));
+				Assert.Equal("Falta Lote", h.Lectura(h.G.FrmEART, () => h.Tocar(h.G.FrmEART, "listViewART", "10001")));
 				Assert.Equal("10001", h.G.csPIS.tPIS.sARTCOD);
 				Assert.Equal(120, h.G.csPIS.tPIS.iEANUNI);
 				Assert.Equal(20, h.G.csPIS.tPIS.iEANBUL);
@@ -211,24 +175,24 @@ namespace StockmanMobile.Tests
 			{
 				h.Respuesta = s => DialogResult.Yes;
 				Leer(h, "8412345000041");
-				Boton(h, 2);
+				h.Boton(h.G.FrmEART, "toolBarButtonFIL");
 				ListView lv = AppHost.Get<ListView>(h.G.FrmEART, "listViewART");
 				Assert.Equal(2, h.Ui(() => lv.Items.Count));
 				Assert.Equal("40001", h.Ui(() => lv.Items[0].SubItems[5].Text));
 				// The line never ordered is cleared and dropped.
-				h.Ui(() => Fila(h, "40001"));
-				Boton(h, 4);
+				h.Tocar(h.G.FrmEART, "listViewART", "40001");
+				h.Boton(h.G.FrmEART, "toolBarButtonDEL");
 				Assert.Equal(1, h.G.csART.LstART.Count);
 
 				// A pending line: a tap reads it, delete unmarks it, and it shows only in the filter.
-				Boton(h, 2);
-				h.Lectura(h.G.FrmEART, () => Fila(h, "10001"));
-				Boton(h, 4);
+				h.Boton(h.G.FrmEART, "toolBarButtonFIL");
+				h.Lectura(h.G.FrmEART, () => h.Tocar(h.G.FrmEART, "listViewART", "10001"));
+				h.Boton(h.G.FrmEART, "toolBarButtonDEL");
 				Assert.False(Linea(h, 0).bARTOKI);
 				Assert.True(h.Ui(() => AppHost.Get<ToolBar>(h.G.FrmEART, "toolBarMNU").Buttons[2].Enabled));
-				Boton(h, 2);
-				h.Ui(() => Fila(h, "10001"));
-				Boton(h, 4);
+				h.Boton(h.G.FrmEART, "toolBarButtonFIL");
+				h.Tocar(h.G.FrmEART, "listViewART", "10001");
+				h.Boton(h.G.FrmEART, "toolBarButtonDEL");
 				Assert.True(Linea(h, 0).bARTOKI);
 			}
 		}
@@ -242,7 +206,7 @@ namespace StockmanMobile.Tests
 				h.Ui(() => { Linea(h, 0).iUNIPED = 121; Linea(h, 0).iARTUCJ = 6; h.G.FrmEART.ListViewARTLoad(h.G.csART.LstART); });
 				for (int i = 0; i < 3; i++) h.Ui(() => AppHost.Call(h.G.FrmEART, "textBoxEAN_KeyDown", null, new KeyEventArgs(Keys.Down)));
 				Assert.Equal(1, h.G.csART.iSelART);
-				Boton(h, 4);
+				h.Boton(h.G.FrmEART, "toolBarButtonDEL");
 				Assert.False(Linea(h, 1).bARTOKI);
 				Assert.True(Linea(h, 0).bARTOKI);
 			}
@@ -253,10 +217,10 @@ namespace StockmanMobile.Tests
 		{
 			using (AppHost h = Abrir("800001"))
 			{
-				Boton(h, 3);
+				h.Boton(h.G.FrmEART, "toolBarButtonIMP");
 				Assert.True(h.Esperar(() => h.G.FrmETI.Visible && h.G.iFrmACT == Global.FRM_ETI));
 				h.Ui(() => h.G.FrmETI.Close());
-				Activar(h);
+				h.Activar(h.G.FrmEART);
 				Assert.True(h.Esperar(() => !h.G.FrmETI.Visible && h.G.iFrmACT == Global.FRM_EART
 					&& h.G.EntPIS.Parent == AppHost.Get<Panel>(h.G.FrmEART, "panelENT")));
 			}
@@ -268,7 +232,7 @@ namespace StockmanMobile.Tests
 			using (AppHost h = Abrir("800001"))
 			{
 				h.Ui(() => AppHost.Get<TextBox>(h.G.FrmEART, "textBoxPORIMP").Text = "");
-				Boton(h, 1);
+				h.Boton(h.G.FrmEART, "toolBarButtonOKI");
 				Assert.Equal("Falta Información Requerida", h.Texto(h.G.FrmEART, "labelINF"));
 				Assert.Equal(Color.Red, h.Ui(() => AppHost.Get<Label>(h.G.FrmEART, "labelALB").ForeColor));
 				Assert.Equal(Color.Red, h.Ui(() => AppHost.Get<Label>(h.G.FrmEART, "labelPOR").ForeColor));
@@ -284,7 +248,7 @@ namespace StockmanMobile.Tests
 				Leer(h, "8412345000041");
 				h.Ui(() => AppHost.Get<TextBox>(h.G.FrmEART, "textBoxALBNUM").Text = "4711");
 				h.Respuesta = s => s.Contains("Resto Pendiente") ? DialogResult.No : DialogResult.Yes;
-				Boton(h, 1);
+				h.Boton(h.G.FrmEART, "toolBarButtonOKI");
 				Assert.True(h.Visto("Resto Pendiente"));
 				Assert.Equal("N", h.G.csPED.tPED.sRESSN);
 				Assert.True(h.Esperar(() => h.G.FrmEPED.Visible && !h.G.FrmEART.Visible && h.G.csPED.LstPED.Count == 0));

@@ -30,25 +30,13 @@ namespace StockmanMobile.Tests
             return h;
         }
 
-        /// <summary>Taps the row of list sLST that shows sTXT, as the user's finger would.</summary>
-        private static void Tocar(AppHost h, Form f, string sLST, string sTXT)
-        {
-            h.Ui(() =>
-            {
-                foreach (ListViewItem i in F<ListView>(f, sLST).Items)
-                    foreach (ListViewItem.ListViewSubItem s in i.SubItems)
-                        if (s.Text == sTXT) { i.Selected = true; return; }
-                throw new Exception(sTXT + " not in " + sLST);
-            });
-        }
-
         /// <summary>The route's orders, then one of them opened for picking with its lines loaded.</summary>
         private static AppHost Pedido(string sRUT, string sPED)
         {
             AppHost h = Rutas();
-            Tocar(h, h.G.FrmSRUT, "listViewRUT", sRUT);
+            h.Tocar(h.G.FrmSRUT, "listViewRUT", sRUT);
             Assert.True(h.Esperar(() => h.G.FrmSPED.Visible && F<ListView>(h.G.FrmSPED, "listViewPED").Items.Count > 1));
-            Tocar(h, h.G.FrmSPED, "listViewPED", sPED);
+            h.Tocar(h.G.FrmSPED, "listViewPED", sPED);
             Picking(h);
             return h;
         }
@@ -61,7 +49,7 @@ namespace StockmanMobile.Tests
         private static void Picking(AppHost h)
         {
             Assert.True(h.Esperar(() => h.G.FrmSART.Visible && h.G.csART.bFIN));
-            h.Ui(() => { if (h.G.EntPIS.Parent == null) AppHost.Call(h.G.FrmSART, "FSalART_Activated", null, EventArgs.Empty); });
+            if (h.Ui(() => h.G.EntPIS.Parent == null)) h.Activar(h.G.FrmSART);
         }
 
         private static void Reparto(AppHost h, int iORD, int iBTS)
@@ -114,7 +102,7 @@ namespace StockmanMobile.Tests
             {
                 Assert.Equal("3", F<ListView>(h.G.FrmSRUT, "listViewRUT").Items[0].SubItems[2].Text);
                 Assert.Equal("2", F<ListView>(h.G.FrmSRUT, "listViewRUT").Items[0].SubItems[3].Text);
-                Tocar(h, h.G.FrmSRUT, "listViewRUT", "R01");
+                h.Tocar(h.G.FrmSRUT, "listViewRUT", "R01");
                 ListView lv = F<ListView>(h.G.FrmSPED, "listViewPED");
                 // Two orders to serve and the end-of-list row; the completed one shows on the toggle.
                 Assert.True(h.Esperar(() => h.G.FrmSPED.Visible && lv.Items.Count == 3));
@@ -203,7 +191,7 @@ namespace StockmanMobile.Tests
                 });
                 Assert.True(h.Esperar(() => F<ListView>(h.G.FrmSCAR, "listViewCAR").Items.Count == 1));
                 Assert.Equal("C", h.G.csEMP.tEMP.sPEDCAR);
-                Tocar(h, h.G.FrmSCAR, "listViewCAR", "700001");
+                h.Tocar(h.G.FrmSCAR, "listViewCAR", "700001");
                 Picking(h);
                 Assert.Equal(3, h.G.csART.LstART.Count);
                 h.Ui(() => h.G.csART.iSelART = 1);
@@ -229,7 +217,7 @@ namespace StockmanMobile.Tests
                     h.G.FrmSCAR.dateTimePickerSER.Value = new DateTime(2025, 12, 13);
                 });
                 Assert.True(h.Esperar(() => F<ListView>(h.G.FrmSCAR, "listViewCAR").Items.Count == 1));
-                Tocar(h, h.G.FrmSCAR, "listViewCAR", "700101");
+                h.Tocar(h.G.FrmSCAR, "listViewCAR", "700101");
                 Picking(h);
                 // A GS1 box with its lot makes L26345 the article's automatic lot.
                 Leer(h, "(01)18412345000017(10)L26345", "L26345");

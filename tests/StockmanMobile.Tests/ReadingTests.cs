@@ -19,8 +19,7 @@ namespace StockmanMobile.Tests
         private static FEtiCHK Abrir(AppHost h)
         {
             h.Ui(() => h.G.FEtiCHKShow());
-            // Xvfb has no window manager to activate the screen, which hooks up the reading control.
-            h.Ui(() => AppHost.Call(h.G.FrmETI, "OnActivated", EventArgs.Empty));
+            h.Activar(h.G.FrmETI);
             return h.G.FrmETI;
         }
 

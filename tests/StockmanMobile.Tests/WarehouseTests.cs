@@ -26,13 +26,8 @@ namespace StockmanMobile.Tests
 			h.Cargar("01");
 			h.Ui(() => AppHost.Call(h.Frm, "pictureBoxSTK_Click", null, EventArgs.Empty));
 			Assert.True(h.Esperar(() => h.G.tbART.bSTK));
-			Activar(h, h.G.FrmSTK, "FAlmSTK_Activated");
+			h.Activar(h.G.FrmSTK);
 			return h;
-		}
-
-		private static void Activar(AppHost h, Form f, string sNOM)
-		{
-			h.Ui(() => AppHost.Call(f, sNOM, null, EventArgs.Empty));
 		}
 
 		/// <summary>A reading that is counted at once (no lot), awaited as the user waits for it.</summary>
@@ -210,7 +205,7 @@ namespace StockmanMobile.Tests
 				h.Cargar("01");
 				h.Ui(() => AppHost.Call(h.Frm, "pictureBoxUBI_Click", null, EventArgs.Empty));
 				Form f = h.G.FrmUBI;
-				Activar(h, f, "FAlmUBI_Activated");
+				h.Activar(f);
 				h.Leer(f, "8412345000027");
 				Assert.True(h.Esperar(() => h.Texto(f, "labelARTCOD") == "10002"));
 				Assert.Equal("A-02-03", h.Texto(f, "labelUBIFIJ"));
@@ -238,8 +233,8 @@ namespace StockmanMobile.Tests
 				Assert.True(h.Esperar(() => h.G.EntPIS.Visible));
 				h.Boton(h.G.FrmSTK, "toolBarButtonEAN");
 				Form f = h.G.FrmEAN;
-				Activar(h, h.G.FrmSTK, "FAlmSTK_Deactivate");
-				Activar(h, f, "FEanADD_Activated");
+				h.Activar(h.G.FrmSTK, false);
+				h.Activar(f);
 				Assert.Equal("8412345000027", h.Texto(f, "textBoxEANCOD"));
 				Assert.Equal("10002", h.Texto(f, "textBoxARTCOD"));
 
@@ -261,7 +256,7 @@ namespace StockmanMobile.Tests
 				Assert.Contains("10002#" + NUEVO + "#0#0#0#0#0#0", h.Datos(Path.Combine("01", "eans.txt")));
 
 				// The next reading resolves from the local table, without asking the server.
-				Activar(h, h.G.FrmSTK, "FAlmSTK_Activated");
+				h.Activar(h.G.FrmSTK);
 				h.Leer(h.G.FrmSTK, NUEVO);
 				Assert.Equal("10002", h.G.csPIS.tPIS.sARTCOD);
 			}
