@@ -1,3 +1,4 @@
+// Part of the server replacement (stubs/StockmanServer): its data folder and the answers to commands.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,8 +8,8 @@ using System.Text;
 namespace StockmanServer
 {
     /// <summary>
-    /// The data folder: plain text files, one '#'-separated record a line, in the answer format of
-    /// PROTOCOL.md (entradas.txt carries the supplier code in front). Global files at the top,
+    /// The data folder: plain text files, one '#'-separated record a line, as the client parses
+    /// each answer (src/FMain.cs hands them on; entradas.txt carries the supplier code in front). Global files at the top,
     /// one folder per company. Every command is answered by filtering these files; the closing
     /// commands write them back.
     /// </summary>
@@ -60,23 +61,12 @@ namespace StockmanServer
             File.WriteAllText(sFIC, sb.ToString(), new UTF8Encoding(false));
         }
 
-        /// <summary>A bare file name (no folders), or "" when it is not one.</summary>
-        public static string Nombre(string s)
-        {
-            try
-            {
-                if (s != "" && s == Path.GetFileName(s) && s.Trim('.') != "" && s.IndexOfAny(Path.GetInvalidFileNameChars()) < 0) return s;
-            }
-            catch { }
-            return "";
-        }
-
         private string F(string sEMP, string sFIC) { return Path.Combine(Path.Combine(sDAT, sEMP), sFIC); }
         private List<string[]> L(string sEMP, string sFIC) { return Leer(F(sEMP, sFIC)); }
 
         public bool Empresa(string sEMP)
         {
-            return Nombre(sEMP) != "" && Directory.Exists(Path.Combine(sDAT, sEMP));
+            return sEMP != "" && Directory.Exists(Path.Combine(sDAT, sEMP));
         }
 
         public List<string> Lineas(string sFIC)
@@ -108,9 +98,6 @@ namespace StockmanServer
         /// <summary>Stores a printed document for a printer: one file per copy.</summary>
         public string Imprimir(string sIMP, string sNOM, int iCTD, byte[] bt)
         {
-            sIMP = Nombre(sIMP);
-            sNOM = Nombre(sNOM);
-            if (sIMP == "" || sNOM == "") return null;
             string d = Path.Combine(sOUT, sIMP);
             Directory.CreateDirectory(d);
             string sFIC = Path.Combine(d, sNOM);
@@ -193,7 +180,7 @@ namespace StockmanServer
                 case "STM081": return Lista(sCMD, Filtrar(L(sEMP, PEDIDOS), v => A(v, 8) == a0), false);
                 case "STM100": return Lista(sCMD, Filtrar(L(sEMP, LOTES), v => v[0] == a0), false);
                 case "STM120": return Lista(sCMD, Filtrar(L(sEMP, ARTPRO), v => v[0] == a0), false);
-                case "STM200": return Proveedores(sEMP, a0 == "T");
+                case "STM200": return Proveedores(sEMP);
                 case "STM210":
                     {
                         List<string> r = new List<string>();
@@ -250,12 +237,11 @@ namespace StockmanServer
             return Lista("STM060", r, false);
         }
 
-        private List<string> Proveedores(string sEMP, bool bTOD)
+        private List<string> Proveedores(string sEMP)
         {
             List<string[]> lENT = L(sEMP, ENTRADAS);
             return Lista("STM200", Filtrar(L(sEMP, PROVEEDORES), p =>
             {
-                if (bTOD) return true;
                 foreach (string[] e in lENT) if (e[0] == p[0] && A(e, 4) != "R") return true;
                 return false;
             }), false);
@@ -368,8 +354,8 @@ namespace StockmanServer
                     case "00": iLON = 18; break;
                     case "01": case "02": iLON = 14; break;
                     case "11": case "13": case "15": case "17": iLON = 6; break;
-                    case "10": case "21": case "30": case "37": iLON = 0; break;
-                    case "31": case "32": case "33":
+                    case "10": case "30": case "37": iLON = 0; break;
+                    case "31":
                         if (p + 4 > s.Length) return null;
                         ai = s.Substring(p, 4); iLON = 6; break;
                     default: return null;
@@ -398,9 +384,8 @@ namespace StockmanServer
         private List<string> Reparto(string sEMP, string[] v, string sUSU)
         {
             if (v.Length < 6) return KO("pedr630.sh: faltan argumentos");
-            string sREP = v[0], sFEC = v[1], sSEC = v[4], sBUZ = Nombre(v[5]);
+            string sREP = v[0], sFEC = v[1], sSEC = v[4], sBUZ = v[5];
             int iDES = Int(v[2]), iHAS = Int(v[3]);
-            if (sBUZ == "") return KO("Buzon no valido: " + v[5]);
             string sPLA = Path.Combine(Path.Combine(sDAT, "etiquetas"), "reparto.svg");
             if (!File.Exists(sPLA)) return KO("Falta la plantilla reparto.svg");
             string sETI = File.ReadAllText(sPLA, Encoding.UTF8);

@@ -1,7 +1,8 @@
 // Stand-in for the PDA's real server (the host program the scanner talks to over TCP, which
-// is not available here). It speaks the protocol of shared PROTOCOL.md with the client's own
-// framing (src/ZSocket), answers from plain text files in its data folder and writes what is
-// printed to its print folder. Not for production: loopback only, no security.
+// is not available here). It answers what the client's own code asks and reads (src/Global.cs
+// writes the requests and records, src/FMain.cs reads the answers) through the client's framing
+// (src/ZSocket), from plain text files in its data folder, and writes what is printed to its
+// print folder. Not for production: loopback only, no security.
 //
 // Usage: mono StockmanServer.exe [port] [datadir] [outdir]
 //   port     7600 by default (0 picks a free one)

@@ -1,3 +1,4 @@
+// Part of the server replacement (stubs/StockmanServer): the fixed-width records the client sends back.
 using System;
 
 namespace StockmanServer

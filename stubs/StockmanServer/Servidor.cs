@@ -1,3 +1,4 @@
+// Part of the server replacement (stubs/StockmanServer): the loopback listener and its sessions.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+// Part of the server replacement (stubs/StockmanServer): one connected PDA, its messages and commands.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
