@@ -148,6 +148,12 @@ namespace StockmanMobile.Tests
             return Texto(f, "labelINF");
         }
 
+        /// <summary>Key k (arrows, Escape) pressed in screen f's barcode box.</summary>
+        public void Tecla(Form f, Keys k)
+        {
+            Ui(() => Call(f, "textBoxEAN_KeyDown", null, new KeyEventArgs(k)));
+        }
+
         /// <summary>Taps the toolbar button named sBTN of screen f.</summary>
         public void Boton(Form f, string sBTN)
         {

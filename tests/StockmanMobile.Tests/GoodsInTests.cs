@@ -130,7 +130,7 @@ namespace StockmanMobile.Tests
 				Leer(h, "8412345000041");
 				Assert.Equal(3, Linea(h, 1).iUNISER);
 
-				h.Ui(() => AppHost.Call(h.G.FrmEART, "textBoxEAN_KeyDown", h.G.FrmEART, new KeyEventArgs(Keys.Escape)));
+				h.Tecla(h.G.FrmEART, Keys.Escape);
 				Assert.Equal("0", h.Texto(h.G.FrmEART, "textBoxPOR"));
 				Assert.Equal("Multiplicador 0", h.Texto(h.G.FrmEART, "labelINF"));
 				// 10001 asks its lot list first: the stop must survive that reload.
@@ -204,7 +204,7 @@ namespace StockmanMobile.Tests
 			{
 				// 121 units of Leche in boxes of 6 show as a boxes row and a loose row, then Agua.
 				h.Ui(() => { Linea(h, 0).iUNIPED = 121; Linea(h, 0).iARTUCJ = 6; h.G.FrmEART.ListViewARTLoad(h.G.csART.LstART); });
-				for (int i = 0; i < 3; i++) h.Ui(() => AppHost.Call(h.G.FrmEART, "textBoxEAN_KeyDown", null, new KeyEventArgs(Keys.Down)));
+				for (int i = 0; i < 3; i++) h.Tecla(h.G.FrmEART, Keys.Down);
 				Assert.Equal(1, h.G.csART.iSelART);
 				h.Boton(h.G.FrmEART, "toolBarButtonDEL");
 				Assert.False(Linea(h, 1).bARTOKI);

@@ -311,9 +311,9 @@ namespace StockmanMobile.Tests
                 Assert.Equal("B-01-02", h.Ui(() => lv.Items[2].SubItems[1].Text));
                 // Arrows select the row's article (30001 is the fourth row), never a caption.
                 ToolBarButton del = F<ToolBarButton>(h.G.FrmSART, "toolBarButtonDEL");
-                for (int i = 0; i < 3; i++) h.Ui(() => AppHost.Call(h.G.FrmSART, "textBoxEAN_KeyDown", null, new KeyEventArgs(Keys.Down)));
+                for (int i = 0; i < 3; i++) h.Tecla(h.G.FrmSART, Keys.Down);
                 Assert.False(h.Ui(() => del.Enabled));
-                h.Ui(() => AppHost.Call(h.G.FrmSART, "textBoxEAN_KeyDown", null, new KeyEventArgs(Keys.Down)));
+                h.Tecla(h.G.FrmSART, Keys.Down);
                 Assert.Equal(2, h.G.csART.iSelART);
                 Stockman.Datos.TArticulo g = (Stockman.Datos.TArticulo)h.G.csART.LstART[2];
                 bool bOKI = g.bARTOKI;

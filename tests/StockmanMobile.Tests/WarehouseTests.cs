@@ -39,11 +39,6 @@ namespace StockmanMobile.Tests
 			Assert.True(h.Esperar(() => fTOT() > iTOT));
 		}
 
-		private static void Tecla(AppHost h, Keys k)
-		{
-			h.Ui(() => AppHost.Call(h.G.FrmSTK, "textBoxEAN_KeyDown", null, new KeyEventArgs(k)));
-		}
-
 		private static ListView Lista(AppHost h)
 		{
 			return AppHost.Get<ListView>(h.G.FrmSTK, "listViewART");
@@ -162,18 +157,18 @@ namespace StockmanMobile.Tests
 				TArticulo a = new TArticulo();
 				a.sARTCOD = "40001"; a.sARTDES = "Agua"; a.iUNISER = 1;
 				h.Ui(() => { h.G.csART.LstART.Add(t); h.G.csART.LstART.Add(a); h.G.FrmSTK.ListViewARTLoad(h.G.csART.LstART); });
-				Tecla(h, Keys.Down);
-				Tecla(h, Keys.Down);
-				Tecla(h, Keys.Down);
+				h.Tecla(h.G.FrmSTK, Keys.Down);
+				h.Tecla(h.G.FrmSTK, Keys.Down);
+				h.Tecla(h.G.FrmSTK, Keys.Down);
 				Assert.Equal(1, h.G.csART.iSelART);
 				Assert.Equal(System.Drawing.Color.Blue, h.Ui(() => Lista(h).Items[2].ForeColor));
 				Assert.Equal(System.Drawing.Color.Black, h.Ui(() => Lista(h).Items[1].ForeColor));
 				h.Boton(h.G.FrmSTK, "toolBarButtonDEL");
 				Assert.Same(t, Assert.Single(h.G.csART.LstART));
-				Tecla(h, Keys.Down);
-				Tecla(h, Keys.Down);
+				h.Tecla(h.G.FrmSTK, Keys.Down);
+				h.Tecla(h.G.FrmSTK, Keys.Down);
 				Assert.Equal(0, h.G.csART.iSelART);
-				Tecla(h, Keys.Down);
+				h.Tecla(h.G.FrmSTK, Keys.Down);
 				Assert.Equal(-1, h.G.csART.iSelART);
 				Assert.False(h.Ui(() => AppHost.Get<ToolBarButton>(h.G.FrmSTK, "toolBarButtonDEL").Enabled));
 			}
