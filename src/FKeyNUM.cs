@@ -134,6 +134,22 @@ namespace Stockman
 		{
 			Cerrar(true);
 		}
+
+		private void FKeyNUM_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			e.Handled = true;
+			switch (e.KeyChar)
+			{
+				case '\r': Cerrar(true); break;
+				case (char)27: Cerrar(false); break;
+				case '\b': Borrar(); break;
+				default:
+					if (Char.IsDigit(e.KeyChar)) Tecla(e.KeyChar.ToString());
+					else if (bNUM && (e.KeyChar == '.' || e.KeyChar == ',')) Tecla(sSEP);
+					else if (!bNUM && !Char.IsControl(e.KeyChar)) Tecla(e.KeyChar.ToString());
+					break;
+			}
+		}
 		#endregion
 
 		#region Código generado por el Diseñador de Windows Forms
@@ -208,12 +224,14 @@ namespace Stockman
 			this.ClientSize = new System.Drawing.Size(240, 184);
 			this.ControlBox = false;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.KeyPreview = true;
 			this.Name = "FKeyNUM";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Location = new System.Drawing.Point(0, Screen.PrimaryScreen.WorkingArea.Height - 184);
 			this.Text = "Teclado";
 			this.TopMost = true;
+			this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FKeyNUM_KeyPress);
 			this.ResumeLayout(false);
 		}
 		#endregion

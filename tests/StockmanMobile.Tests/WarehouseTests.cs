@@ -204,11 +204,12 @@ namespace StockmanMobile.Tests
 				h.Leer(f, "8412345000027");
 				Assert.True(h.Esperar(() => h.Texto(f, "labelARTCOD") == "10002"));
 				Assert.Equal("A-02-03", h.Texto(f, "labelUBIFIJ"));
-				h.Ui(() =>
-				{
-					AppHost.Get<TextBox>(f, "textBoxUBI").Text = "B-07-01";
-					AppHost.Get<RadioButton>(f, "radioButtonSEG").Checked = true;
-				});
+				// The location box opens the keypad; the location is typed on the device's keys.
+				h.Ui(() => AppHost.Get<TextBox>(f, "textBoxUBI").Focus());
+				Assert.True(h.Esperar(() => h.G.FrmKEY.Visible), "keypad not shown");
+				h.Ui(() => { foreach (char c in "B-07-01\r") AppHost.Call(h.G.FrmKEY, "OnKeyPress", new KeyPressEventArgs(c)); });
+				Assert.True(h.Esperar(() => !h.G.FrmKEY.Visible));
+				h.Ui(() => AppHost.Get<RadioButton>(f, "radioButtonSEG").Checked = true);
 				h.Boton(f, "toolBarButtonOKI");
 				Assert.True(h.Esperar(() => h.Texto(f, "labelINF") == "Ubicacion Asignada"));
 				Assert.Equal("B-07-01", h.G.tbART.Leer("10002").vARTUBI[1]);
