@@ -58,6 +58,7 @@ namespace Stockman
 			public void Del(int iPos)
 			{
 				LstART.RemoveAt(iPos);
+				iSelART = -1;
 			}
 			public bool Selected(string sLIN)
 			{
@@ -517,7 +518,9 @@ namespace Stockman
 											{												
 												tART.fKILSER += fPENK;
 												tPIS.fEANKIL -= fPENK;
-												if (tPIS.fEANKIL > 0) tPIS.iEANUNI = 1;
+												// Pending units are booked with the kilos; the scan keeps the rest.
+												if ( iPENU > 0 ) { tART.iUNISER += iPENU; tPIS.iEANUNI -= iPENU; }
+												else if (tPIS.fEANKIL > 0) tPIS.iEANUNI = 1;
 												else tPIS.iEANUNI = 0;
 												tPIS.iEANBUL = 0;
 												bOKI = true;
@@ -629,8 +632,8 @@ namespace Stockman
 								if(tART.iARTUCJ > 0) tART.iBULSER = tART.iUNISER / tART.iARTUCJ;
 								if (tART.sARTUK == "K") tART.fKILSER -= tPIS.fEANKIL;
 								// Unlike Guardar, a stock line is removed as soon as its served
-								// units reach zero.
-								if (tART.iUNISER == 0) Del(x);
+								// units reach zero or less.
+								if (tART.iUNISER <= 0) Del(x);
 								tPIS.iEANUNI = 0; tPIS.iEANBUL = 0; tPIS.fEANKIL = 0;
 								bOKI = true;
 							}

@@ -612,7 +612,8 @@ namespace Stockman
 			
 			if (bSEND)
 			{
-				// The buffer holds 250 bytes and is only reset on carriage return.
+				// The buffer holds 250 bytes; it restarts on carriage return or when full.
+				if (ibEAN==btEAN.Length) ibEAN=0;
 				btEAN[ibEAN++]=(byte)e.KeyChar;
 
 				if (e.KeyChar == '\r')

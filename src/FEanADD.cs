@@ -212,6 +212,7 @@ namespace Stockman
 
 		private void textBoxEAN_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
+			if (ibEAN==btEAN.Length) ibEAN=0;
 			btEAN[ibEAN++]=(byte)e.KeyChar;
 
 			if (e.KeyChar == '\r')

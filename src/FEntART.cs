@@ -591,7 +591,8 @@ namespace Stockman
 				}
 			}
 			if (bSKK) {
-				// btEAN holds 250 bytes. ibEAN returns to 0 only when Enter arrives.
+				// btEAN holds 250 bytes. ibEAN returns to 0 when Enter arrives or the buffer is full.
+				if (ibEAN == btEAN.Length) ibEAN = 0;
 				btEAN[ibEAN++] = (byte) e.KeyChar;
 				if(e.KeyChar == '\r') {
 					labelINF.Text  = "";

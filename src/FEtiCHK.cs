@@ -109,7 +109,7 @@ namespace Stockman
         }
 
         int iNUM = iETI;
-        toolBarButtonCPL.ImageIndex = 8;
+        toolBarButtonCPL.ImageIndex = csGLO.csPIS.tPIS.bCPL ? 9 : 8;
 
         if (toolBarButtonIMP.ImageIndex == 2)
         {
@@ -256,7 +256,8 @@ namespace Stockman
       if (bEVENTO)
       {
         // Keystrokes are buffered as single bytes, so a character above 255 is truncated. The
-        // 250-byte buffer has no bound check, so a longer read before Enter would overflow it.
+        // 250-byte buffer starts over when a read fills it before Enter.
+        if (ibEAN == btEAN.Length) ibEAN = 0;
         btEAN[ibEAN++] = (byte)e.KeyChar;
 
         if (e.KeyChar == '\r')

@@ -41,6 +41,9 @@ namespace Stockman
         private const int UBICACION = 1;
         private System.ComponentModel.IContainer components = null;
         public string sBuzon = "";
+        // The driver and the "to" order of the send that is pending.
+        private TRepartidor tREPENV = null;
+        private int iHASENV = 0;
 
         public Stockman.Datos.DelegateUnix EnvioUnix;
 
@@ -124,9 +127,8 @@ namespace Stockman
             toolBarButtonOKI.Enabled = true ;
             if (bOK)
             {
-                // textBoxHAS was validated as a number before sending; editing it while the job is
-                // pending would make this Parse use the new value.
-                csGLO.csREP.tREP.iULTIMP = int.Parse(textBoxHAS.Text);
+                // The driver and "to" order are the ones sent, whatever the form shows now.
+                tREPENV.iULTIMP = iHASENV;
                 labelINF.Text = "Etiquetas Enviadas al Buzon: " + sBuzon;
             }
         }
@@ -409,7 +411,7 @@ namespace Stockman
                                 try
                                 {
                                     int.Parse (textBoxDES.Text);
-                                    int.Parse(textBoxHAS.Text);
+                                    iHASENV = int.Parse(textBoxHAS.Text);
                                 }
                                 catch
                                 {
@@ -421,6 +423,7 @@ namespace Stockman
                                     // Disabled until Envio_Unix answers, which prevents a second
                                     // send of the same range.
                                     toolBarButtonOKI.Enabled = false;
+                                    tREPENV = csGLO.csREP.tREP;
                                     // Only the code before the first '-' is sent for driver and
                                     // section; the date goes as yyyyMMdd, e.g. 20240315 style
                                     // eight digits.

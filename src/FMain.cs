@@ -117,8 +117,12 @@ namespace Stockman
 				FileInfo fACT = new FileInfo(csGLO.sPathACT + "StockmanMobile.exe");
 				if(fACT.Exists)
 				{
-					fACT.CopyTo(csGLO.sPath + fACT.Name, true);
-					fACT.Delete();
+					try
+					{
+						fACT.CopyTo(csGLO.sPath + fACT.Name, true);
+						fACT.Delete();
+					}
+					catch{}
 				}
 				FileInfo[] LstFIL = new DirectoryInfo(csGLO.sPathACT).GetFiles();
 				foreach(FileInfo fFIL in LstFIL)
@@ -153,6 +157,7 @@ namespace Stockman
 				}
 				catch(Exception e)
 				{
+					Cursor.Current = Cursors.Default;
 					MessageBox.Show(e.Message);
 				}
 			}

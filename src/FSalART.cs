@@ -1306,6 +1306,7 @@ namespace Stockman
 			}
 			if (bOK)
 			{
+				if (ibEAN == btEAN.Length) ibEAN = 0;
 				btEAN[ibEAN++] = (byte)e.KeyChar;
 				if (e.KeyChar == 0xD)
 				{

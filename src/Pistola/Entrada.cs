@@ -1270,8 +1270,8 @@ namespace Stockman.Pistola
         // ===================================================================================================================
         private void textBoxCAJAS_GotFocus(object sender, System.EventArgs e) {
             // The first focus opens the keypad for up to 4 digits. The refocus on return
-            // recomputes units. A pack size that is not numeric throws and leaves the reading
-            // unchanged.
+            // recomputes units; without a pack size the units stay as they are. A pack size that
+            // is not numeric throws and leaves the reading unchanged.
             if(bFoco == false) {
                 csGLO.FrmKEY.Entrada(textBoxCAJAS,"Cajas",true, 4,0);
                 csGLO.FrmKEY.Show();
@@ -1281,7 +1281,7 @@ namespace Stockman.Pistola
                         textBoxCAJAS.Text = "0";
                         textBoxPIEZAS.Text = "0";
                         MessageBox.Show("Maximo Permitido 4 Digitos en Cajas");
-                    } else {
+                    } else if(comboBoxFOR.Text != "") {
                         textBoxPIEZAS.Text = Convert.ToString(Convert.ToInt32(textBoxCAJAS.Text) * Convert.ToInt32(comboBoxFOR.Text));
                     }
                     csGLO.csPIS.tPIS.iEANBUL = Convert.ToInt32(textBoxCAJAS.Text);
@@ -1311,9 +1311,9 @@ namespace Stockman.Pistola
                         MessageBox.Show("Maximo Permitido 6 Digitos en Unidades");
                     }
                     // Boxes are derived only when units divide exactly by the pack size, otherwise
-                    // 0. A pack size that is not numeric throws here and leaves the reading
-                    // unchanged.
-                    if(Convert.ToInt32(comboBoxFOR.Text) > 0) {
+                    // 0. Without a pack size the boxes stay as they are. A pack size that is not
+                    // numeric throws here and leaves the reading unchanged.
+                    if(comboBoxFOR.Text != "" && Convert.ToInt32(comboBoxFOR.Text) > 0) {
                         if(Convert.ToInt32(textBoxPIEZAS.Text) % Convert.ToInt32(comboBoxFOR.Text) == 0) {
                             textBoxCAJAS.Text = Convert.ToString(Convert.ToInt32(textBoxPIEZAS.Text) / Convert.ToInt32(comboBoxFOR.Text));
                             if(textBoxCAJAS.Text.Length > 4) {
@@ -1416,8 +1416,10 @@ namespace Stockman.Pistola
                 if(tLOT != null) {
                     textBoxMAX.Text = tLOT.sLOTMAX;
                     textBoxCAD.Text = tLOT.sLOTCAD;
+                    textBoxFAB.Text = tLOT.sLOTFAB;
                     csGLO.csPIS.tPIS.sEANCAD = textBoxCAD.Text;
                     csGLO.csPIS.tPIS.sEANMAX = textBoxMAX.Text;
+                    csGLO.csPIS.tPIS.sEANFAB = textBoxFAB.Text;
                 }
             }
             textBoxEAN.Focus();

@@ -30,8 +30,9 @@ namespace Stockman.Pistola
         }
 
         /// <summary>
-        /// Right-pads with zeros to iLON characters, e.g. ("5", 3) gives "500". This turns a
-        /// decimal fraction into a fixed count of decimal digits.
+        /// Right-pads with zeros to iLON characters, e.g. ("5", 3) gives "500", and cuts what is
+        /// longer, e.g. ("2345", 3) gives "234". This turns a decimal fraction into a fixed count
+        /// of decimal digits.
         /// </summary>
         private string CerosDespues(string sCOD, int iLON)
         {
@@ -40,7 +41,7 @@ namespace Stockman.Pistola
             {
                 sDEV += "0";
             }
-            return sDEV;
+            return sDEV.Substring(0, iLON);
         }
 
         /// <summary>
@@ -63,7 +64,7 @@ namespace Stockman.Pistola
             // left out of the code.
             if (csGLO.csPIS.tPIS.sEANFAB != "" && csGLO.csPIS.tPIS.sEANFAB.Length == 6)
             {
-                sAUX += "(13)" + csGLO.csPIS.tPIS.sEANFAB;
+                sAUX += "(11)" + csGLO.csPIS.tPIS.sEANFAB;
             }
             // Only one date is encoded. The expiry date (17) wins, and the best-before date (15)
             // is used only when there is no valid expiry.
@@ -90,10 +91,11 @@ namespace Stockman.Pistola
                 // The decimal separator depends on the device culture, so both comma and dot are
                 // looked for. Its position picks the 310n variant so that the integer and decimal
                 // digits always total six. For example, 12,5 gives (3103)012500, 1234,5 gives
-                // (3102)123450, and a whole 7 gives (3103)007000. A separator past position 5 adds
-                // no weight.
+                // (3102)123450, a whole 7 gives (3103)007000 and a whole 1500 (3102)150000. A
+                // separator past position 5 adds no weight.
                 int iPos = sFloat.IndexOf(',');
                 if (iPos < 0) { iPos = sFloat.IndexOf('.'); }
+                if (iPos < 0 && sFloat.Length > 3) { sFloat += ","; iPos = sFloat.Length - 1; }
                 switch (iPos)
                 {
                     case -1: sAUX += "(3103)" + CerosAntes(sFloat, 3) + "000"; break;
@@ -191,7 +193,7 @@ namespace Stockman.Pistola
             StreamReader srFIL = null;
             try
             {
-                fsFIL = new FileStream(fiFIL.FullName, FileMode.Open, FileAccess.ReadWrite);
+                fsFIL = new FileStream(fiFIL.FullName, FileMode.Open, FileAccess.Read);
                 srFIL = new StreamReader(fsFIL);
                 sPLA = srFIL.ReadToEnd();
             }

@@ -24,7 +24,8 @@ namespace Stockman.Tablas
 
         /// <summary>
         /// Parses one '#'-separated record, or returns null when a field is missing or not numeric.
-        /// Fields past the eighth are read only when present, so shorter lines still load.
+        /// The four flags past the eighth field are read only when all are present, so shorter
+        /// lines still load.
         /// </summary>
         TEAN Asignar(string sASI)
         {
@@ -42,7 +43,7 @@ namespace Stockman.Tablas
                 cEAN.iEANGS1 = int.Parse(vEAN[5]);
                 cEAN.iEANGS2 = int.Parse(vEAN[6]);
                 cEAN.iEANGS3 = int.Parse(vEAN[7]);
-                if (vEAN.Length > 8)
+                if (vEAN.Length > 11)
                 {
                     cEAN.bLOTOBL = (vEAN[8].Trim() == "S" ? true : false);
                     cEAN.bBULOBL = (vEAN[9].Trim() == "S" ? true : false);

@@ -99,7 +99,7 @@ namespace Stockman.Util
 					}
 					else 
 					{
-						dtRES = new DateTime(System.Convert.ToInt32(sFEC.Substring(0,2)),System.Convert.ToInt32(sFEC.Substring(2,2)),System.Convert.ToInt32(sFEC.Substring(4,2)));			
+						dtRES = new DateTime(System.Convert.ToInt32("20"+sFEC.Substring(0,2)),System.Convert.ToInt32(sFEC.Substring(2,2)),System.Convert.ToInt32(sFEC.Substring(4,2)));			
 					}
 				} 
 				catch { }

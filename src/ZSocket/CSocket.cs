@@ -701,6 +701,11 @@ namespace Stockman.ZSocket
 						Event_CliMensaje(zMSG);
 						IniciarPaquete();
 					}
+					// A header without text or with a negative file length holds no message.
+					else if (iCAB == LEN_CAB && (lTXT <= 0 || lFIC < 0))
+					{
+						IniciarPaquete();
+					}
 				}
 			} 
 			catch 

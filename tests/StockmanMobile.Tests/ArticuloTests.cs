@@ -169,6 +169,18 @@ namespace StockmanMobile.Tests
 		}
 
 		[Fact]
+		public void GoodsInScanOverUnitsAndKilosBooksBothAndKeepsTheRest()
+		{
+			var t = Lin("A", 10, 0, 1); t.fKILPED = 5; t.sARTUK = "K";
+			var c = Lista(t);
+			var s = Scan("A", 12); s.fEANKIL = 6;
+			Assert.True(Book(c, s, "C"));
+			var n = (TArticulo)c.LstART[1];
+			Assert.Equal(new[] { 10, 2 }, new[] { t.iUNISER, n.iUNISER });
+			Assert.Equal(new[] { 5f, 1f }, new[] { t.fKILSER, n.fKILSER });
+		}
+
+		[Fact]
 		public void GoodsInOtherLotSplitsTheLine()
 		{
 			var c = Lista(Lin("A", 10, 4, 1, "L1", "7"));
@@ -208,6 +220,17 @@ namespace StockmanMobile.Tests
 			c.iSelART = 1;
 			c.Guardar(2, Scan("A", 2), "N");
 			Assert.Same(ord, Assert.Single(c.LstART));
+		}
+
+		[Fact]
+		public void StockTakenBeyondTheSelectedLineDropsIt()
+		{
+			var a = Lin("A", 0, 3); var b = Lin("A", 0, 4);
+			var c = Lista(a, b);
+			c.iAccART = CArticulo.ACC_SAL; c.iSelART = 0;
+			Assert.True(c.GuardarStock(Scan("A", 5)));
+			Assert.Same(b, Assert.Single(c.LstART));
+			Assert.Equal(-1, c.iSelART);
 		}
 
 		[Fact]

@@ -75,6 +75,12 @@ namespace StockmanMobile.Tests
 		}
 
 		[Fact]
+		public void FechaDtAMDReadsAShortDateInThisCentury()
+		{
+			Assert.Equal(new DateTime(2024, 2, 15), f.FechaDtAMD("240215"));
+		}
+
+		[Fact]
 		public void FechaFallsBackToWorkingDate()
 		{
 			var c = new CFormat { dtTRA = new DateTime(2024, 3, 5) };

@@ -183,6 +183,10 @@ namespace StockmanMobile.Tests
 				h.Tocar(h.G.FrmEART, "listViewART", "40001");
 				h.Boton(h.G.FrmEART, "toolBarButtonDEL");
 				Assert.Equal(1, h.G.csART.LstART.Count);
+				// Its selection goes with it: back from the order tab, delete stays off.
+				TabControl tab = AppHost.Get<TabControl>(h.G.FrmEART, "tabControlPRI");
+				h.Ui(() => { tab.SelectedIndex = 1; tab.SelectedIndex = 0; });
+				Assert.False(h.Ui(() => AppHost.Get<ToolBarButton>(h.G.FrmEART, "toolBarButtonDEL").Enabled));
 
 				// A pending line: a tap reads it, delete unmarks it, and it shows only in the filter.
 				h.Boton(h.G.FrmEART, "toolBarButtonFIL");

@@ -243,13 +243,23 @@ namespace StockmanMobile.Tests
                     F<ComboBox>(f, "comboBoxREP").SelectedItem = "02-Luis Martin";
                     F<DateTimePicker>(f, "dateTimePickerFEC").Value = new DateTime(2026, 12, 11);
                     F<TextBox>(f, "textBoxDES").Text = "001";
+                    F<TextBox>(f, "textBoxHAS").Text = "004";
                 });
                 Assert.Equal("ETIQUETAS1", h.Ui(() => h.G.FrmIMP.comboBoxBUZ.Text));
-                h.Boton(f, "toolBarButtonOKI");
+                // Another driver and "to" picked while the send is pending change nothing of it.
+                h.Ui(() =>
+                {
+                    AppHost.Call(f, "toolBarMNU_ButtonClick", null, new ToolBarButtonClickEventArgs(F<ToolBarButton>(f, "toolBarButtonOKI")));
+                    F<ComboBox>(f, "comboBoxREP").SelectedItem = "01-Pedro Gomez";
+                    F<TextBox>(f, "textBoxHAS").Text = "050";
+                });
                 Assert.True(h.Esperar(() => F<Label>(f, "labelINF").Text == "Etiquetas Enviadas al Buzon: ETIQUETAS1"));
                 Assert.True(File.Exists(Path.Combine(h.OutDir, "ETIQUETAS1", "01-500003.svg")));
                 h.Ui(() => AppHost.Call(f, "comboBoxREP_TextChanged", null, EventArgs.Empty));
-                Assert.Equal("003", h.Texto(f, "textBoxDES"));
+                Assert.Equal("001", h.Texto(f, "textBoxDES"));
+                h.Ui(() => F<ComboBox>(f, "comboBoxREP").SelectedItem = "02-Luis Martin");
+                h.Ui(() => AppHost.Call(f, "comboBoxREP_TextChanged", null, EventArgs.Empty));
+                Assert.Equal("005", h.Texto(f, "textBoxDES"));
             }
         }
 

@@ -43,6 +43,8 @@ namespace StockmanMobile.Tests
 			var tb = new TBEan();
 			tb.Add("A1#8412345678905#1#250#1500#0#0#0#S#N#S#N");
 			tb.Add("A1#8400000000001#1#x#0#0#0#0");
+			tb.Add("A2#8400000000002#1#100#0#0#0#0#");
+			Assert.NotNull(tb.Leer("8400000000002"));
 			var e = tb.Leer("8412345678905");
 			Assert.Equal(2, e.iEANUNI);
 			Assert.Equal(1.5f, e.fEANKIL);

@@ -48,6 +48,9 @@ namespace StockmanMobile.Tests
                 Assert.Equal("30001", h.G.csPIS.tPIS.sARTCOD);
                 Assert.Equal("Galletas maria 800g", AppHost.Get<Label>(h.G.EntPIS, "labelARTDES").Text);
                 Assert.Equal(1, h.G.csPIS.tPIS.iEANUNI);
+                // A full buffer of keys without Enter starts over: the scan after it still reads.
+                Leer(h, new string('x', 250) + "8412345000041");
+                Assert.Equal("40001", h.G.csPIS.tPIS.sARTCOD);
             }
         }
 
@@ -73,7 +76,7 @@ namespace StockmanMobile.Tests
                 FEtiCHK f = Abrir(h);
                 // Print mode: a good reading prints its article label.
                 h.Ui(() => AppHost.Call(f, "toolBarMNU_ButtonClick", f, new ToolBarButtonClickEventArgs(f.Controls.OfType<ToolBar>().First().Buttons[2])));
-                Assert.Equal("Etiquetas Impresas", Leer(h, "0118412345000017" + "17271231" + "10L7\u001d" + "3006"));
+                Assert.Equal("Etiquetas Impresas", Leer(h, "0118412345000017" + "11261201" + "17271231" + "3100001500" + "10L7\u001d" + "3006"));
                 Assert.Equal("10001", h.G.csPIS.tPIS.sARTCOD);
                 Assert.Equal("L7", h.G.csPIS.tPIS.sEANLOT);
                 Assert.Equal("271231", h.G.csPIS.tPIS.sEANCAD);
@@ -84,7 +87,11 @@ namespace StockmanMobile.Tests
                 Assert.True(h.Esperar(() => Directory.Exists(sDIR) && Directory.GetFiles(sDIR).Length > 0));
                 string sSVG = File.ReadAllText(Directory.GetFiles(sDIR)[0]);
                 Assert.Contains("Leche entera 1L", sSVG);
-                Assert.Contains("(01)18412345000017(17)271231(30)06](10)L7", sSVG);
+                // The production date goes as (11); a whole weight of 1000 or more keeps six digits.
+                Assert.Contains("(01)18412345000017(11)261201(17)271231(3102)150000(30)06](10)L7", sSVG);
+                // So does a weight with more decimals than its variant holds.
+                h.Ui(() => h.G.csPIS.tPIS.fEANKIL = 12.3456f);
+                Assert.Contains("(3103)012345(", h.Ui(() => h.G.ImpETI.CodigoEan128(false)));
             }
         }
 
