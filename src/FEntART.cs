@@ -177,7 +177,6 @@ namespace Stockman
 			}
 
 			if (bOKI) {
-				ListViewART_Load(csGLO.csART.LstART);
 				panelEAN.BackColor          = Color.Aquamarine;
 				toolBarButtonFIL.ImageIndex = 2;
 				toolBarButtonCPL.ImageIndex = 8;
@@ -186,6 +185,7 @@ namespace Stockman
 				// cleared.
 				csGLO.csART.iAccART         = 0;
 				csGLO.csART.iSelART         = -1;
+				ListViewART_Load(csGLO.csART.LstART);
 			}
 			if (bLEC) {
 				tabControlPRI.Visible       = bOKI;

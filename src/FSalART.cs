@@ -693,13 +693,13 @@ namespace Stockman
 			}
 			if (bOKI)
 			{
-				ListViewART_Load(csGLO.csART.LstART);
 				panelEAN.BackColor = System.Drawing.Color.Aquamarine;
 				toolBarButtonFIL.ImageIndex = btnFIL;
 				toolBarButtonCPL.ImageIndex = 8;
 				toolBarButtonDEL.Enabled = false;
 				csGLO.csART.iAccART = 0;
 				csGLO.csART.iSelART=-1;
+				ListViewART_Load(csGLO.csART.LstART);
 			}
 			if (bLEC) 
 			{

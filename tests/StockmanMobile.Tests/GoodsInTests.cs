@@ -88,6 +88,12 @@ namespace StockmanMobile.Tests
 				Assert.Equal("L27001", tART.sARTLOT);
 				Assert.Equal(DateTime.Now.AddDays(200).ToString("yyMMdd"), tART.sLOTCAD);
 				Assert.Equal("114", h.Ui(() => AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items[0].SubItems[3].Text));
+				// In the received view the same box is taken off; the list comes back pending.
+				h.Boton(h.G.FrmEART, "toolBarButtonFIL");
+				h.Tocar(h.G.FrmEART, "listViewART", "10001");
+				Assert.Equal("", Leer(h, Caja(200, "L27001")));
+				Assert.Equal(0, tART.iUNISER);
+				Assert.Equal("120", h.Ui(() => AppHost.Get<ListView>(h.G.FrmEART, "listViewART").Items[0].SubItems[3].Text));
 			}
 		}
 

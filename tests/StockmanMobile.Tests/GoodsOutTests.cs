@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Stockman;
 using Xunit;
@@ -329,6 +330,13 @@ namespace StockmanMobile.Tests
                 bool bOKI = g.bARTOKI;
                 h.Boton(h.G.FrmSART, "toolBarButtonDEL");
                 Assert.Equal(!bOKI, g.bARTOKI);
+                // A read in the served view takes the box off again; the list comes back pending.
+                Leer(h, "18412345000017", "L26345");
+                h.Boton(h.G.FrmSART, "toolBarButtonFIL");
+                h.Tocar(h.G.FrmSART, "listViewART", "10001");
+                Leer(h, "18412345000017", "L26345");
+                Assert.Equal(0, t.iUNISER);
+                Assert.True(h.Ui(() => lv.Items.Cast<ListViewItem>().Any(i => i.SubItems.Count > 5 && i.SubItems[5].Text == "10001")));
             }
         }
 
