@@ -32,7 +32,7 @@ namespace Stockman
 		{	
 			InitializeComponent();
 			
-			if(Screen.PrimaryScreen.WorkingArea.Width > 240)
+			if(Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW)
 			{
 				//Forzamos Iconos y Botones a normales
 				System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FMain));
@@ -65,7 +65,7 @@ namespace Stockman
 			
 			this.csGLO = new Global(this);
 						
-			this.labelVER.Text = 388.ToString();
+			this.labelVER.Text = Global.APPVER.ToString();
 					
 			this.csGLO.SckCLI = new ZSocket.Cliente(ZSocket.SCK_TIP.TCP);
 			this.csGLO.SckCLI.OnCliConectado += new ZSocket.Cliente.ClienteConectado(CLI_OnCliConectado);
@@ -537,13 +537,13 @@ namespace Stockman
 					
 					if(this.csGLO.csEMP.tEMP.sLOTTIP == "A")
 					{
-						this.csGLO.FrmSART.toolBarButtonLOT.ImageIndex = 11;
+						this.csGLO.FrmSART.toolBarButtonLOT.ImageIndex = Pistola.Entrada.ImgLSI;
 						this.csGLO.FrmSART.toolBarButtonLOT.Visible = true;
 						MessageBox.Show("Preasignacion Automatica de Lotes");
 					}
 					else
 					{
-						this.csGLO.FrmSART.toolBarButtonLOT.ImageIndex = 12;
+						this.csGLO.FrmSART.toolBarButtonLOT.ImageIndex = Pistola.Entrada.ImgLNO;
 						this.csGLO.FrmSART.toolBarButtonLOT.Visible = false;
 					}
 				}
@@ -738,7 +738,7 @@ namespace Stockman
 					zCLI.Enviar("@CON>©USU÷" + this.csGLO.csCFG.sUSUCOD +
 					            "©CLA÷" + this.csGLO.csCFG.sUSUCLA +
 					            "©ORD÷" + this.csGLO.csCFG.sPDACOD +
-					            "©CNX÷ORDENADOR©PRG÷StockmanMobile©VER÷" + 388);
+					            "©CNX÷ORDENADOR©PRG÷" + Global.APPNOM + "©VER÷" + Global.APPVER);
 				}
 			}
 			catch{}
@@ -786,7 +786,7 @@ namespace Stockman
 			if(sCNX == "OKI")
 			{	// CONECTADO OK
 				
-				if(sVER != "" && int.Parse(sVER) < 329)
+				if(sVER != "" && int.Parse(sVER) < Global.VERSER)
 				{
 					this.Desconectar();
 					MessageBox.Show("Actualice el Servidor");
@@ -808,7 +808,7 @@ namespace Stockman
 					
 					try
 					{
-						string sAPPVER = 388.ToString();
+						string sAPPVER = Global.APPVER.ToString();
 						FileInfo fEXE = new FileInfo(this.csGLO.sPath + "StockmanMobile.exe");
 						zCLI.Enviar("@APA>©APP÷StockmanMobile.exe#" + sAPPVER[0] + "." + sAPPVER[1] + "." + sAPPVER[2] + ".0#" + fEXE.LastWriteTime.ToString("yyyy/MM/dd HH:mm"));
 						
@@ -1052,7 +1052,7 @@ namespace Stockman
 									else
 									{
 										this.csGLO.csREP.Add(sUNX[1]);
-										this.Invoke(this.ProgressBarValue, new object[] { this.iBarPOS = this.iBarPOS + 1 });
+										this.Invoke(this.ProgressBarValue, ++this.iBarPOS);
 									}
 									break;
 									
@@ -1073,7 +1073,7 @@ namespace Stockman
 									else
 									{
 										this.csGLO.tbSEC.Add(sUNX[1]);
-										this.Invoke(this.ProgressBarValue, new object[] { this.iBarPOS = this.iBarPOS + 1 });
+										this.Invoke(this.ProgressBarValue, ++this.iBarPOS);
 									}
 									break;
 									
@@ -1085,7 +1085,7 @@ namespace Stockman
 									else
 									{
 										this.csGLO.csRUT.Add(sUNX[1]);
-										this.Invoke(this.ProgressBarValue, new object[] { this.iBarPOS = this.iBarPOS + 1 });
+										this.Invoke(this.ProgressBarValue, ++this.iBarPOS);
 									}
 									break;
 									
@@ -1260,7 +1260,7 @@ namespace Stockman
 									else
 									{
 										this.csGLO.tbART.Add(sUNX[1]);
-										this.Invoke(this.ProgressBarValue, new object[] { this.iBarPOS = this.iBarPOS + 1 });
+										this.Invoke(this.ProgressBarValue, ++this.iBarPOS);
 									}
 									break;
 								
@@ -1268,7 +1268,7 @@ namespace Stockman
 									if(sUNX[1][0] != '>')
 									{
 										this.csGLO.tbEAN.Add(sUNX[1]);
-										this.Invoke(this.ProgressBarValue, new object[] { this.iBarPOS = this.iBarPOS + 1 });
+										this.Invoke(this.ProgressBarValue, ++this.iBarPOS);
 									}
 									break;
 								
@@ -1288,7 +1288,7 @@ namespace Stockman
 									if(sUNX[1][0] != '>')
 									{
 										this.csGLO.tbFOR.Add(sUNX[1]);
-										this.Invoke(this.ProgressBarValue, new object[] { this.iBarPOS = this.iBarPOS + 1 });
+										this.Invoke(this.ProgressBarValue, ++this.iBarPOS);
 									}
 									break;
 								

@@ -69,9 +69,9 @@ namespace Stockman
         public string sPathSTK      =   "";
 
         /// <summary>
-        /// Holds one of the FRM_ codes below and marks which screen is active.
+        /// Holds one of the FRM_ codes above and marks which screen is active.
         /// </summary>
-        public short iFrmACT        =   (short)FRM_MAI;
+        public short iFrmACT        =   FRM_MAI;
 
         public FMain         FrmMAI;
         public FKeyNUM       FrmKEY;
@@ -190,7 +190,7 @@ namespace Stockman
 
         public void FSalRUTShow()
         {
-            iFrmACT     =   (short)FRM_SRUT;
+            iFrmACT     =   FRM_SRUT;
             
             FrmSRUT.Show();
             FrmSRUT.Inicio();
@@ -204,7 +204,7 @@ namespace Stockman
             if(csEMP.tEMP.sEMPCOD!="")
             {
                 
-                iFrmACT     =   (short)FRM_SPED;
+                iFrmACT     =   FRM_SPED;
                 
                 // The form is shown and initialised, and its list cleared, before the request is
                 // sent. Clearing after sending could wipe rows from a reply that arrives quickly.
@@ -229,7 +229,7 @@ namespace Stockman
         {
             if (csEMP.tEMP.sEMPCOD != "")
             {
-                iFrmACT = (short)FRM_SCAR;
+                iFrmACT = FRM_SCAR;
 
                 FrmSCAR.Show();
                 FrmSCAR.Inicio();
@@ -257,7 +257,7 @@ namespace Stockman
             if(csEMP.tEMP.sEMPCOD!="")
             {
                 
-                iFrmACT     =   (short)FRM_SART;
+                iFrmACT     =   FRM_SART;
                 FrmSART.Show();
                 
                 // With bINI false the screen is only shown again, so the list already loaded stays
@@ -303,7 +303,7 @@ namespace Stockman
         {
             if(csEMP.tEMP.sEMPCOD!="")
             {
-                iFrmACT =   (short)FRM_EPRO;
+                iFrmACT =   FRM_EPRO;
             
                 FrmEPRO.Show();
                 FrmEPRO.Inicio();
@@ -325,7 +325,7 @@ namespace Stockman
             if(csEMP.tEMP.sEMPCOD!="")
             {
                 
-                iFrmACT     =   (short)FRM_EPED;
+                iFrmACT     =   FRM_EPED;
                 
                 FrmEPED.Show();
                 FrmEPED.Inicio();
@@ -346,7 +346,7 @@ namespace Stockman
             if(csEMP.tEMP.sEMPCOD!="")
             {
             
-                iFrmACT     =   (short)FRM_EART;
+                iFrmACT     =   FRM_EART;
                 
                 FrmEART.Show();
                 
@@ -376,7 +376,7 @@ namespace Stockman
             if(csEMP.tEMP.sEMPCOD!="")
             {
                 
-                iFrmACT     =   (short)FRM_STK;
+                iFrmACT     =   FRM_STK;
                 FrmSTK.Show();
                 FrmSTK.Inicio();
 
@@ -403,7 +403,7 @@ namespace Stockman
 
             if (csEMP.tEMP.sEMPCOD != "")
             {
-                iFrmACT = (short)FRM_UBI;
+                iFrmACT = FRM_UBI;
                 FrmUBI.Show();
                 FrmUBI.Inicio();
             }
@@ -422,7 +422,7 @@ namespace Stockman
         {
             if (csEMP.tEMP.sEMPCOD != "")
             {
-                iFrmACT = (short)FRM_IMP;
+                iFrmACT = FRM_IMP;
                 FrmIMP.Show();
                 FrmIMP.Inicio();
             }
@@ -439,7 +439,7 @@ namespace Stockman
         /// </summary>
         public void FEtiCHKShow()
         {
-            iFrmACT     =   (short)FRM_ETI;
+            iFrmACT     =   FRM_ETI;
             
             FrmETI.Show();
             FrmETI.Inicio();
@@ -452,7 +452,7 @@ namespace Stockman
         {          
             if (csEMP.tEMP.sEMPCOD != "")
             {
-                iFrmACT = (short)FRM_EAN;
+                iFrmACT = FRM_EAN;
 
                 FrmEAN.Show();
                 FrmEAN.Inicio(iFRM);
@@ -640,13 +640,13 @@ namespace Stockman
                         sLLM    +=  csFOR.DblToStr(tART.iUNIPED,7,2,true);			//	b__unipes       	Unidades	Pedidas
                         sLLM    +=  csFOR.DblToStr(tART.iUNISER,7,2,true);			//	b__uniserv       	Unidades	Servidas
                                                                                                                                    
-                        sLLM    +=  csFOR.DblToStr((double)tART.fKILPED,7,3,true);	//  b__kilped       	Kilos	Pedidos
-                        sLLM    +=  csFOR.DblToStr((double)tART.fKILSER,7,3,true);	//	b__kilserv       	Kilos	Servidos	
+                        sLLM    +=  csFOR.DblToStr(tART.fKILPED,7,3,true);        	//  b__kilped       	Kilos	Pedidos
+                        sLLM    +=  csFOR.DblToStr(tART.fKILSER,7,3,true);        	//	b__kilserv       	Kilos	Servidos	
                                                                                                                                    
-                        sLLM    +=  csFOR.DblToStr((double)tART.fPEDPRE,6,3);       //	b__pedpre       	Precio Venta
-                        sLLM    +=  csFOR.DblToStr((double)tART.fPEDBON,5,3);		//	b__pedbon       	Importe Bonificación
-                        sLLM    +=  csFOR.DblToStr((double)tART.fPEDDTO1,2,2);		//	b__pedrap1      	Rappel 1
-                        sLLM    +=  csFOR.DblToStr((double)tART.fPEDDTO2,2,2);		//	b__pedrap2      	Rappel 2
+                        sLLM    +=  csFOR.DblToStr(tART.fPEDPRE,6,3);               //	b__pedpre       	Precio Venta
+                        sLLM    +=  csFOR.DblToStr(tART.fPEDBON,5,3);        		//	b__pedbon       	Importe Bonificación
+                        sLLM    +=  csFOR.DblToStr(tART.fPEDDTO1,2,2);        		//	b__pedrap1      	Rappel 1
+                        sLLM    +=  csFOR.DblToStr(tART.fPEDDTO2,2,2);        		//	b__pedrap2      	Rappel 2
                         
                         sLLM    +=  csFOR.StrToStr(tART.sDEPOSN,1);					//	b__deposn	      	Depositado
                         sLLM    +=  csFOR.StrToStr(tART.sPEDCOMP,1);				//	b__pedcomp	      	Completo
@@ -765,13 +765,13 @@ namespace Stockman
                         sLLM += csFOR.DblToStr(tART.iUNIPED, 7, 2, true);		    //	b__unipes           	Unidades	Pedidas
                         sLLM += csFOR.DblToStr(tART.iUNISER, 7, 2, true);		    //	b__uniserv           	Unidades	Servidas
 
-                        sLLM += csFOR.DblToStr((double)tART.fKILPED, 7, 3, true);   //  b__kilped           	Kilos	Pedidos
-                        sLLM += csFOR.DblToStr((double)tART.fKILSER, 7, 3, true);   //	b__kilserv           	Kilos	Servidos	
+                        sLLM += csFOR.DblToStr(tART.fKILPED, 7, 3, true);           //  b__kilped           	Kilos	Pedidos
+                        sLLM += csFOR.DblToStr(tART.fKILSER, 7, 3, true);           //	b__kilserv           	Kilos	Servidos	
 
-                        sLLM += csFOR.DblToStr((double)tART.fPEDPRE, 6, 3);         //	b__pedpre           	Precio Venta
-                        sLLM += csFOR.DblToStr((double)tART.fPEDBON, 5, 3);		    //	b__pedbon           	Importe Bonificación
-                        sLLM += csFOR.DblToStr((double)tART.fPEDDTO1, 2, 2);		//	b__pedrap1          	Rappel 1
-                        sLLM += csFOR.DblToStr((double)tART.fPEDDTO2, 2, 2);		//	b__pedrap2          	Rappel 2
+                        sLLM += csFOR.DblToStr(tART.fPEDPRE, 6, 3);                 //	b__pedpre           	Precio Venta
+                        sLLM += csFOR.DblToStr(tART.fPEDBON, 5, 3);        		    //	b__pedbon           	Importe Bonificación
+                        sLLM += csFOR.DblToStr(tART.fPEDDTO1, 2, 2);        		//	b__pedrap1          	Rappel 1
+                        sLLM += csFOR.DblToStr(tART.fPEDDTO2, 2, 2);        		//	b__pedrap2          	Rappel 2
 
                         sLLM += csFOR.StrToStr(tART.sDEPOSN, 1);					//	b__deposn	      	    Depositado
                         sLLM += csFOR.StrToStr(tART.sPEDCOMP, 1);				    //	b__pedcomp	      	    Completo
@@ -837,7 +837,7 @@ namespace Stockman
         }
         
         /// <summary>
-        /// Goods-in record for the current order. It shares the first 23 fields with the goods-out
+        /// Goods-in record for the current order. It shares the first 28 fields with the goods-out
         /// record, except that the fifth field is the order's reservation flag instead of the line
         /// class. After that it ends with the delivery note number and the tax percentage.
         /// </summary>
@@ -877,13 +877,13 @@ namespace Stockman
                         sLLM    +=  csFOR.DblToStr(tART.iUNIPED,7,2,true);			//	b__unipes       	Unidades	Pedidas
                         sLLM    +=  csFOR.DblToStr(tART.iUNISER,7,2,true);			//	b__uniserv       	Unidades	Servidas
                                                                                                                                    
-                        sLLM    +=  csFOR.DblToStr((double)tART.fKILPED,7,3,true);	//  b__kilped       	Kilos	Pedidos
-                        sLLM    +=  csFOR.DblToStr((double)tART.fKILSER,7,3,true);	//	b__kilserv       	Kilos	Servidos	
+                        sLLM    +=  csFOR.DblToStr(tART.fKILPED,7,3,true);        	//  b__kilped       	Kilos	Pedidos
+                        sLLM    +=  csFOR.DblToStr(tART.fKILSER,7,3,true);        	//	b__kilserv       	Kilos	Servidos	
                                                                                                                                    
-                        sLLM    +=  csFOR.DblToStr((double)tART.fPEDPRE,6,3);       //	b__pedpre       	Precio Venta
-                        sLLM    +=  csFOR.DblToStr((double)tART.fPEDBON,5,3);		//	b__pedbon       	Importe Bonificación
-                        sLLM    +=  csFOR.DblToStr((double)tART.fPEDDTO1,2,2);		//	b__pedrap1      	Rappel 1
-                        sLLM    +=  csFOR.DblToStr((double)tART.fPEDDTO2,2,2);		//	b__pedrap2      	Rappel 2
+                        sLLM    +=  csFOR.DblToStr(tART.fPEDPRE,6,3);               //	b__pedpre       	Precio Venta
+                        sLLM    +=  csFOR.DblToStr(tART.fPEDBON,5,3);        		//	b__pedbon       	Importe Bonificación
+                        sLLM    +=  csFOR.DblToStr(tART.fPEDDTO1,2,2);        		//	b__pedrap1      	Rappel 1
+                        sLLM    +=  csFOR.DblToStr(tART.fPEDDTO2,2,2);        		//	b__pedrap2      	Rappel 2
                         
                         sLLM    +=  csFOR.StrToStr(tART.sDEPOSN,1);					//	b__deposn	      	Depositado
                         sLLM    +=  csFOR.StrToStr(tART.sPEDCOMP,1);				//	b__pedcomp	      	Completo
