@@ -101,7 +101,7 @@ namespace Stockman
 			//
 			InitializeComponent();
 			// Screens wider than 240 pixels reload the same images at a larger size.
-			if(Screen.PrimaryScreen.WorkingArea.Width > 240 )
+			if(Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW )
 			{
 				System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof (FSalART));
 				imageListEST.ImageSize = new System.Drawing.Size(32, 32);
@@ -606,7 +606,7 @@ namespace Stockman
 			csGLO.csART.Inicio();
 			toolBarButtonOKI.Enabled = false;
 			panelEAN.BackColor = System.Drawing.Color.Aquamarine;
-			toolBarButtonFIL.ImageIndex = btnFIL;
+			toolBarButtonFIL.ImageIndex = 2;
 			bFoco = false;
 			bUbic = false;
 			bAsig = false;
@@ -694,7 +694,7 @@ namespace Stockman
 			if (bOKI)
 			{
 				panelEAN.BackColor = System.Drawing.Color.Aquamarine;
-				toolBarButtonFIL.ImageIndex = btnFIL;
+				toolBarButtonFIL.ImageIndex = 2;
 				toolBarButtonCPL.ImageIndex = 8;
 				toolBarButtonDEL.Enabled = false;
 				csGLO.csART.iAccART = 0;
@@ -1124,7 +1124,7 @@ namespace Stockman
 				else
 				{
 					csGLO.csART.iAccART = 0;
-					toolBarButtonFIL.ImageIndex = btnFIL;
+					toolBarButtonFIL.ImageIndex = 2;
 					panelEAN.BackColor = System.Drawing.Color.Aquamarine;
 				}
 				ListViewART_Load(csGLO.csART.LstART);
@@ -1252,14 +1252,14 @@ namespace Stockman
 					AsignarUbicacion();
 					break;
 				case btnLOT:
-					if (toolBarButtonLOT.ImageIndex == 11)
+					if (toolBarButtonLOT.ImageIndex == Pistola.Entrada.ImgLSI)
 					{
-						toolBarButtonLOT.ImageIndex = 12;
+						toolBarButtonLOT.ImageIndex = Pistola.Entrada.ImgLNO;
 						labelINF.Text = "Lote Automatico OFF";
 					}
 					else
 					{
-						toolBarButtonLOT.ImageIndex = 11;
+						toolBarButtonLOT.ImageIndex = Pistola.Entrada.ImgLSI;
 						labelINF.Text = "Lote Automatico ON";
 					}
 					break;
@@ -1449,7 +1449,7 @@ namespace Stockman
 			// EntPIS is initialised and added only when it is not already inside panelENT.
 			if (!panelENT.Controls.Contains(csGLO.EntPIS))
 			{
-				csGLO.iFrmACT=2;
+				csGLO.iFrmACT=Global.FRM_SART;
 				tabControlPRI.Visible = true;
 				csGLO.EntPIS.Visible = false;
 				csGLO.EntPIS.Inicio(textBoxEAN,true);
@@ -1466,14 +1466,14 @@ namespace Stockman
 		{
 			if(ValidarReparto())
 			{
-				bool iRes=false;
+				bool bRes=false;
 				// The alternative "ASO" template is used only when the order is flagged "S" and a
 				// template is configured.
 				if(csGLO.csPED.tPED.sEMPASO != "S" || csGLO.csCFG.sETIASO == "") 
-					iRes= csGLO.ImpETI.Imprimir(int.Parse(textBoxIMP.Text), csGLO.csCFG.sETIREP, "REP"); 
+					bRes= csGLO.ImpETI.Imprimir(int.Parse(textBoxIMP.Text), csGLO.csCFG.sETIREP, "REP"); 
 				else  
-					iRes= csGLO.ImpETI.Imprimir(int.Parse(textBoxIMP.Text), csGLO.csCFG.sETIASO, "ASO"); 
-				if (iRes) labelINF.Text = "Etiquetas Enviadas a Impresora"; 
+					bRes= csGLO.ImpETI.Imprimir(int.Parse(textBoxIMP.Text), csGLO.csCFG.sETIASO, "ASO"); 
+				if (bRes) labelINF.Text = "Etiquetas Enviadas a Impresora"; 
 			}
 		}
 

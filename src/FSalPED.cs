@@ -61,7 +61,7 @@ namespace Stockman
 
             // Screens wider than 240 pixels get the larger icon sizes; the images are reloaded
             // because changing ImageSize clears the list.
-            if (Screen.PrimaryScreen.WorkingArea.Width > 240)
+            if (Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW)
             {
                 System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(FSalPED));
 
@@ -293,16 +293,16 @@ namespace Stockman
         {
             switch (this.toolBarMNU.Buttons.IndexOf(e.Button))
             {
-                case 0:
+                case btnEXI:
                     this.Close();
                     return;
 
-                case 1:
+                case btnFIL:
                     this.bCompletos = !this.bCompletos;
                     this.ListViewPED_Load(csGLO.csPED.LstPED);
                     return;
 
-                case 2:
+                case btnUBI:
                     csGLO.FEtiIMPShow();
                     return;
             }

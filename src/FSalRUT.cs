@@ -46,7 +46,7 @@ namespace Stockman
 			this.InitializeComponent();
 
 			// Screens wider than 240 pixels get the larger icon sizes.
-			if (Screen.PrimaryScreen.WorkingArea.Width > 240)
+			if (Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW)
 			{
 				System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(FSalRUT));
 
