@@ -95,7 +95,7 @@ namespace Stockman
 			IntPtr hSER = dateTimePickerSER.Handle;
 			// On screens wider than 240 pixels, larger icons are loaded. The image order must
 			// match the ImageIndex values used by the toolbar and the state column.
-			if (Screen.PrimaryScreen.WorkingArea.Width > 240) {
+			if (Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW) {
 				System.ComponentModel.ComponentResourceManager rm = new System.ComponentModel.ComponentResourceManager(typeof(FEntART));
 				imageListEST.ImageSize = new Size(32,32);
 				imageListEST.Images.Clear();
@@ -138,7 +138,7 @@ namespace Stockman
 			bModificado                 = false;
 			labelINF.Text               = "";
 			textBoxPOR.Text             = "1";
-			tabControlPRI.SelectedIndex = 0;
+			tabControlPRI.SelectedIndex = PEDIDO;
 			tabPagePRO.Text             = TAB_PRO;
 
 			toolBarButtonFIL.Enabled    = true;
@@ -467,7 +467,7 @@ namespace Stockman
 								labelINF.Text = "Falta Información Requerida";
 							}
 							// Switches to the supplier tab, where the missing fields are.
-							tabControlPRI.SelectedIndex = 1;
+							tabControlPRI.SelectedIndex = PROVEEDOR;
 						}
 					}
 					break;
@@ -503,7 +503,7 @@ namespace Stockman
 						}
 						
 						ListViewART_Load(csGLO.csART.LstART);
-						tabControlPRI.SelectedIndex = 0;
+						tabControlPRI.SelectedIndex = PEDIDO;
 						tabControlPRI.Visible       = true;
 						csGLO.EntPIS.Visible        = false;
 						toolBarButtonFIL.Enabled    = true;
@@ -702,7 +702,7 @@ namespace Stockman
 			toolBarButtonDEL.Enabled = false;
 			textBoxEAN.Focus();
 			
-			if (tabControlPRI.SelectedIndex == 1) {
+			if (tabControlPRI.SelectedIndex == PROVEEDOR) {
 				int serBUL = 0;
 				int pedBUL = 0;
 				foreach (TArticulo tART in csGLO.csART.LstART) {
@@ -736,7 +736,7 @@ namespace Stockman
 			// pairing keeps a single subscription while the screen is active.
 			csGLO.EntPIS.OnLectura += new DelegateLectura(EntPIS_OnLectura);
 			if (!panelENT.Controls.Contains(csGLO.EntPIS)) {			
-				csGLO.iFrmACT            = 8;
+				csGLO.iFrmACT            = Global.FRM_EART;
 				tabControlPRI.Visible    = true;
 				csGLO.EntPIS.Visible     = false;
 				csGLO.EntPIS.Inicio(textBoxEAN, true);

@@ -35,7 +35,7 @@ namespace Stockman
 
 			// Screens wider than 240 pixels get the larger icon size; the image is reloaded because
 			// changing ImageSize clears the list.
-			if (Screen.PrimaryScreen.WorkingArea.Width > 240)
+			if (Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW)
 			{
 				System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(FEntPRO));
 
