@@ -100,7 +100,7 @@ namespace Stockman
 
 			// Wider screens get larger icons; the images are reloaded in the same order so the
 			// ImageIndex values used by buttons and rows still match.
-			if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > 240)
+			if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW)
 			{
 				System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FAlmSTK));
 
@@ -527,7 +527,7 @@ namespace Stockman
 					toolBarButtonDEL.Enabled=false;
 					break;
 				case btnEAN:
-					csGLO.FEanADDShow(10);
+					csGLO.FEanADDShow(Global.FRM_STK);
 					break;
 				case btnCPL:
 					ActivarComplemento();

@@ -71,7 +71,7 @@ namespace Stockman
 			InitializeComponent();
 
 			// Wider screens get larger icons, reloaded in the same order.
-			if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > 240)
+			if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW)
 			{
 				System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FEanADD));
 

@@ -43,7 +43,7 @@ namespace Stockman
       InitializeComponent();
       // Wider screens get 40x40 images in place of the designer's 20x20 ones. The order must stay
       // the same because the button image indexes are used as state.
-      if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > 240)
+      if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW)
       {
         // Cargar recursos dependiendo de la Resolución Utilizada
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FEtiCHK));
@@ -118,15 +118,13 @@ namespace Stockman
             labelINF.Text = "Etiqueta Pale Bultos 0";
           else
           {
-            bool bERR = false;
+            bool bIMP = false;
             if (checkBoxPAL.Checked)
-              bERR = csGLO.ImpETI.Imprimir(iNUM, csGLO.csCFG.sETIPAL, "PAL");
+              bIMP = csGLO.ImpETI.Imprimir(iNUM, csGLO.csCFG.sETIPAL, "PAL");
             else
-              bERR = csGLO.ImpETI.Imprimir(iNUM, csGLO.csCFG.sETIEAN, "EAN");
+              bIMP = csGLO.ImpETI.Imprimir(iNUM, csGLO.csCFG.sETIEAN, "EAN");
 
-            // Imprimir's return value is treated as success when true, despite the variable's
-            // name.
-            if (bERR)
+            if (bIMP)
             {
               textBoxPOR.Text = "1";
               labelINF.Text = "Etiquetas Impresas";
@@ -144,13 +142,13 @@ namespace Stockman
           // mode returns to 4 and the count to 1.
           if (csGLO.csPIS.tPIS.sARTUK == "K") iNUM = 1;
 
-          bool bERR = false;
+          bool bIMP = false;
           if (checkBoxPAL.Checked)
-            bERR = csGLO.ImpETI.Imprimir(iNUM, csGLO.csCFG.sETIPAL, "PAL");
+            bIMP = csGLO.ImpETI.Imprimir(iNUM, csGLO.csCFG.sETIPAL, "PAL");
           else
-            bERR = csGLO.ImpETI.Imprimir(iNUM, csGLO.csCFG.sETIEAN, "EAN");
+            bIMP = csGLO.ImpETI.Imprimir(iNUM, csGLO.csCFG.sETIEAN, "EAN");
 
-          if (bERR)
+          if (bIMP)
           {
             iETI -= iNUM;
             labelINF.Text = "Etiqueta Impresa";
@@ -225,7 +223,7 @@ namespace Stockman
           textBoxEAN.Focus();
           break;
         case btnEAN:
-          csGLO.FEanADDShow(1);
+          csGLO.FEanADDShow(Global.FRM_ETI);
           break;
         case btnCPL:
           ActivarComplemento();
@@ -271,8 +269,8 @@ namespace Stockman
             // the typed bytes.
             if (btEAN[0] == 22)
             {
-              IDataObject d = Clipboard.GetDataObject();
-              sEAN = (string)d.GetData(DataFormats.Text);
+              IDataObject iData = Clipboard.GetDataObject();
+              sEAN = (string)iData.GetData(DataFormats.Text);
             }
             else
               sEAN = System.Text.Encoding.UTF8.GetString(btEAN, 0, ibEAN - 1);

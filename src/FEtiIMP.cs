@@ -53,7 +53,7 @@ namespace Stockman
             InitializeComponent();
             // Wider screens get 40x40 toolbar icons instead of the designer's 20x20; the images
             // are reloaded because changing ImageSize is done before re-adding them.
-            if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > 240)
+            if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW)
             {
                 System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FEtiIMP));
                 imageListMNU.ImageSize = new System.Drawing.Size(40, 40);
@@ -405,9 +405,7 @@ namespace Stockman
                                 MessageBox.Show("Debe Rellenar Todos los Campos");
                             else
                             {
-                                // Despite its name, true means the input is valid and the job may
-                                // be sent.
-                                bool bError = true;
+                                bool bOKI = true;
                                 try
                                 {
                                     int.Parse (textBoxDES.Text);
@@ -415,10 +413,10 @@ namespace Stockman
                                 }
                                 catch
                                 {
-                                    bError = false;
+                                    bOKI = false;
                                     MessageBox.Show("Desde/Hasta deben ser Numeros");
                                 }
-                                if (bError)
+                                if (bOKI)
                                 {
                                     // Disabled until Envio_Unix answers, which prevents a second
                                     // send of the same range.
