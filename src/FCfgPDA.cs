@@ -47,7 +47,7 @@ namespace Stockman
             // On screens wider than 240 pixels the 20x20 toolbar icons are reloaded at 40x40 and
             // the server icon is doubled from 16 to 32. The images must be re-added after
             // ImageSize is changed.
-            if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > 240)
+            if (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW)
             {
                 System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Stockman.FCfgPDA));
                 imageListMNU.ImageSize = new System.Drawing.Size(40, 40);

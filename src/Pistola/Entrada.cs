@@ -579,7 +579,7 @@ namespace Stockman.Pistola
             csINF = new Infor();
             csLEC = new Lectura(this.csGLO, this.csINF);
             InitializeComponent();
-            if (Screen.PrimaryScreen.WorkingArea.Width > 240) {
+            if (Screen.PrimaryScreen.WorkingArea.Width > Global.SCRW) {
                 pictureBoxLOT.Size = new System.Drawing.Size(42,42);
             }
             this.Dock = DockStyle.Fill;
@@ -594,9 +594,9 @@ namespace Stockman.Pistola
                 if(bSND) {
                     // Sounds: both OK and read gives one tone, both false gives another, any mixed
                     // result gives a third.
-                    if(bOKI && bLEC) csGLO.csSND.Play("wav\\oki.wav");
-                    else if(bOKI == false && bLEC == false) csGLO.csSND.Play("wav\\kao.wav");
-                    else csGLO.csSND.Play("wav\\mas.wav");
+                    if(bOKI && bLEC) csGLO.csSND.Play(Global.SND_OKI);
+                    else if(bOKI == false && bLEC == false) csGLO.csSND.Play(Global.SND_KAO);
+                    else csGLO.csSND.Play(Global.SND_MAS);
                 }
                 // Each reported result clears the manual-confirm flag, so the next reading is not
                 // treated as manual.
@@ -638,7 +638,7 @@ namespace Stockman.Pistola
             // The lot combo accepts free text when the company lot type is "A" or "P" or for some
             // forms, and otherwise allows only listed lots. linkLabelLOT_Click opens the keypad
             // only in free-text mode.
-            if(csGLO.csEMP.tEMP.sLOTTIP == "A" || csGLO.csEMP.tEMP.sLOTTIP == "P" || csGLO.iFrmACT == 8 || csGLO.iFrmACT == 1 || csGLO.iFrmACT == ImgLSI) comboBoxLOT.DropDownStyle = ComboBoxStyle.DropDown;
+            if(csGLO.csEMP.tEMP.sLOTTIP == "A" || csGLO.csEMP.tEMP.sLOTTIP == "P" || csGLO.iFrmACT == Global.FRM_EART || csGLO.iFrmACT == Global.FRM_ETI || csGLO.iFrmACT == Global.FRM_UBI) comboBoxLOT.DropDownStyle = ComboBoxStyle.DropDown;
             else comboBoxLOT.DropDownStyle = ComboBoxStyle.DropDownList;
         }
 
@@ -653,7 +653,6 @@ namespace Stockman.Pistola
             labelPMED.Text = "0";
             labelMINP.Text = "0";
             labelMAXP.Text = "0";
-            // Duplicate resets of labelMINP and labelMAXP are harmless.
             labelMINP.Text = "0";
             labelMAXP.Text = "0";
             textBoxCAJAS.Text = "0";
@@ -672,9 +671,9 @@ namespace Stockman.Pistola
             checkBoxCAD.Checked = true;
             checkBoxKIL.Checked = false;
             textBoxKILOS.Enabled = true;
-            // For form 2 with automatic lots, the toolbar lot icon is reset to the "lot yes"
+            // On FRM_SART with automatic lots, the toolbar lot icon is reset to the "lot yes"
             // image.
-            if(csGLO.iFrmACT == 2 && csGLO.csEMP.tEMP.sLOTTIP == "A") {
+            if(csGLO.iFrmACT == Global.FRM_SART && csGLO.csEMP.tEMP.sLOTTIP == "A") {
                 csGLO.FrmSART.toolBarButtonLOT.ImageIndex = ImgLSI;
             }
         }
@@ -741,7 +740,7 @@ namespace Stockman.Pistola
                 csGLO.FrmEAN.textBoxEANCOD.Text = tPIS.sEANCOD;
             }
             if(tPIS.sARTCOD == "") {
-                if(csGLO.iFrmACT != 1) {
+                if(csGLO.iFrmACT != Global.FRM_ETI) {
                     Clear();
                     EventLectura(false,false,true,"Articulo SIN Alta");
                     return;
@@ -810,13 +809,13 @@ namespace Stockman.Pistola
             // ==========================================================
             // Render Kilos es por Unidad de PESO o Palet Peso Unico
             //
-            if(tPIS.sARTUK != "K" && csGLO.iFrmACT != 1) {
+            if(tPIS.sARTUK != "K" && csGLO.iFrmACT != Global.FRM_ETI) {
                 tPIS.fEANKIL = 0;
             } else if(tPIS.fEANKIL.Equals(0f) && tPIS.bPESUNI) {
                 tPIS.fEANKIL = tPIS.fARTPESO * tPIS.iEANUNI;
             }
             // Escalar por Parada forzada
-            if(iPOR > 1 && csGLO.iFrmACT != 1) {
+            if(iPOR > 1 && csGLO.iFrmACT != Global.FRM_ETI) {
                 tPIS.iEANBUL *= iPOR;
                 tPIS.iEANUNI *= iPOR;
                 tPIS.fEANKIL *= iPOR;
@@ -851,20 +850,19 @@ namespace Stockman.Pistola
                     comboBoxLOT.Items.Clear();
                     comboBoxLOT.Items.Add("");
                     foreach(TLOT tTMP in csGLO.tbLOT.Listado(csGLO.csPIS.tPIS.sARTCOD)) {
-                        tLOT = tTMP;
-                        comboBoxLOT.Items.Add(tLOT.sLOTCOD);
+                        comboBoxLOT.Items.Add(tTMP.sLOTCOD);
                     }
                 }
                 // RENDER DE LOTE AUTOMATICO para Articulo
                 //
-                if(csGLO.iFrmACT != 1 && csGLO.iFrmACT != 8 && csGLO.csPIS.tPIS.sEANLOT == "" && csGLO.csPIS.tPIS.sLOTTIP != "N" && csGLO.csEMP.tEMP.sLOTTIP == "A" && (csGLO.iFrmACT != 2 || csGLO.FrmSART.toolBarButtonLOT.ImageIndex == ImgLSI)) {
+                if(csGLO.iFrmACT != Global.FRM_ETI && csGLO.iFrmACT != Global.FRM_EART && csGLO.csPIS.tPIS.sEANLOT == "" && csGLO.csPIS.tPIS.sLOTTIP != "N" && csGLO.csEMP.tEMP.sLOTTIP == "A" && (csGLO.iFrmACT != Global.FRM_SART || csGLO.FrmSART.toolBarButtonLOT.ImageIndex == ImgLSI)) {
                     if(csGLO.csPIS.tPIS.sARTLOTU != "") csGLO.csPIS.tPIS.sEANLOT = csGLO.csPIS.tPIS.sARTLOTU;
                     else csGLO.csPIS.tPIS.sEANLOT = csGLO.tbART.GetLote(csGLO.csPIS.tPIS.sARTCOD);
                 }
                 // Asigno Campos Pistola
                 AsignoCampos(tPIS);
                 // ==========================================================
-                if(csGLO.iFrmACT == 2 && (csGLO.csPIS.tPIS.sEANCAD.Length > 0 || csGLO.csPIS.tPIS.sEANMAX.Length > 0)) {
+                if(csGLO.iFrmACT == Global.FRM_SART && (csGLO.csPIS.tPIS.sEANCAD.Length > 0 || csGLO.csPIS.tPIS.sEANMAX.Length > 0)) {
                     tLOT = csGLO.tbLOT.Leer(csGLO.csPIS.tPIS.sARTCOD, csGLO.csPIS.tPIS.sEANLOT);
                     if(tLOT == null) {
                         if(csGLO.csEMP.tEMP.sLOTTIP == "S") {
@@ -883,19 +881,19 @@ namespace Stockman.Pistola
                     }
                 }
                 // ==========================================================
-                if(bPOR && csGLO.iFrmACT != 1) {
+                if(bPOR && csGLO.iFrmACT != Global.FRM_ETI) {
                     EventLectura(false,true,true,"Parada Forzada");
                     return;
                 }
                 // ==========================================================
-                if(csGLO.iFrmACT == ImgLSI) {
+                if(csGLO.iFrmACT == Global.FRM_UBI) {
                     EventLectura(true,true,true,"");
                     return;
                 }
                 // ==========================================================
                 // Articulo NO Pedido
                 //
-                if(csGLO.iFrmACT == 1) {
+                if(csGLO.iFrmACT == Global.FRM_ETI) {
                     if(VerCompleto(tPIS)) EventLectura(true,true,true,"");
                     else EventLectura(false,true,true,csINF.Informacion);
                     return;
@@ -910,7 +908,7 @@ namespace Stockman.Pistola
                 // ==========================================================
                 // Pistola STOCK
                 //
-                if(csGLO.iFrmACT == ImgCNX) {
+                if(csGLO.iFrmACT == Global.FRM_STK) {
                     if(VerCompleto(tPIS) && csGLO.csART.GuardarStock(tPIS)) {
                         Clear();
                         EventLectura(true,true,true,"");
@@ -946,7 +944,7 @@ namespace Stockman.Pistola
                                     // Ordered or delivery lines are let through without asking.
                                     if(tPIS.bENC || tPIS.bREP) {	// Está encargado o Reparto
                                     } else {
-                                        if(tPIS.bAUM || csGLO.iFrmACT == 8) {
+                                        if(tPIS.bAUM || csGLO.iFrmACT == Global.FRM_EART) {
                                             tPIS.bMSG = true;
                                             if(tPIS.bGRA) { // REGALO
                                                 // For gift lines the excess is shown in kilos, for
@@ -970,7 +968,7 @@ namespace Stockman.Pistola
                                             }
                                         } else {
                                             // Increase is refused when the line does not allow it
-                                            // and the form is not 8.
+                                            // and the screen is not FRM_EART.
                                             EventLectura(false,false,true, "Regalo: Imposible Aumentar");
                                             return;
                                         }
@@ -1119,8 +1117,8 @@ namespace Stockman.Pistola
             } else {
                 if(tPIS.bOBL) tPIS.bLOT = true;
                 else if(tPIS.sLOTTIP == "N") tPIS.bLOT = false;
-                else if(csGLO.iFrmACT == 2 && tPIS.sLOTTIP == "F") tPIS.bLOT = false;
-                else if(csGLO.iFrmACT == 2 && csGLO.csEMP.tEMP.sLOTTIP == "F") tPIS.bLOT = false;
+                else if(csGLO.iFrmACT == Global.FRM_SART && tPIS.sLOTTIP == "F") tPIS.bLOT = false;
+                else if(csGLO.iFrmACT == Global.FRM_SART && csGLO.csEMP.tEMP.sLOTTIP == "F") tPIS.bLOT = false;
             }
 
             if(tPIS.bLOT) {
@@ -1177,9 +1175,9 @@ namespace Stockman.Pistola
                 } else {
                     TART tART = csGLO.tbART.Leer(tPIS.sARTCOD);
                     if(tART != null) {
-                        if(csGLO.iFrmACT == 1 || csGLO.iFrmACT == 2) {
-                            // Remaining days must reach the article's minimum: iDIAMAXV on forms 1
-                            // and 2, iDIAMAXC on form 8. For example, 10 days left with a minimum
+                        if(csGLO.iFrmACT == Global.FRM_ETI || csGLO.iFrmACT == Global.FRM_SART) {
+                            // Remaining days must reach the article's minimum: iDIAMAXV on FRM_ETI
+                            // and FRM_SART, iDIAMAXC on FRM_EART. For example, 10 days left with a minimum
                             // of 15 fails.
                             if(tsDIF.TotalDays - tART.iDIAMAXV < 0) {
                                 csINF.Informacion = "Caducidad Inferior a: "+tART.iDIAMAXV;
@@ -1192,7 +1190,7 @@ namespace Stockman.Pistola
                                 bVOK = false;
                             }
                         }
-                        if(csGLO.iFrmACT == 8) {    // PISTOLA VENTA
+                        if(csGLO.iFrmACT == Global.FRM_EART) {    // PISTOLA VENTA
                             if(tsDIF.TotalDays - tART.iDIAMAXC < 0) {
                                 csINF.Informacion = "Caducidad Inferior a: "+tART.iDIAMAXC;
                                 if(textBoxCAD.Text != "") {
@@ -1403,7 +1401,7 @@ namespace Stockman.Pistola
         // ===================================================================================================================
         private void linkLabelLOT_Click(object sender, System.EventArgs e) {
             if(comboBoxLOT.DropDownStyle == ComboBoxStyle.DropDown) {
-                csGLO.FrmKEY.Entrada(comboBoxLOT,"Lote",false,ImgLNO,0);
+                csGLO.FrmKEY.Entrada(comboBoxLOT,"Lote",false,12,0);
                 csGLO.FrmKEY.Show();
             }
         }

@@ -164,10 +164,10 @@ namespace Stockman.Pistola
 
             if (csGLO.csPIS.tPIS.sEANCOD != "")
             {
-                string s1 = CerosAntes(csGLO.csPIS.tPIS.sEANCOD, 14).Substring(0, 8) + DateTime.Now.ToString("MMddHHmmss").Substring(0, 9);
+                string sDIG = CerosAntes(csGLO.csPIS.tPIS.sEANCOD, 14).Substring(0, 8) + DateTime.Now.ToString("MMddHHmmss").Substring(0, 9);
                 // The 17 digits are weighted 3,1,3… from the left, as for every GS1 code of odd
                 // length, so the check digit is the one DigitoEan8 computes.
-                sAUX = "(00)" + s1 + Barcode.DigitoEan8(s1);
+                sAUX = "(00)" + sDIG + Barcode.DigitoEan8(sDIG);
             }
 
             return sAUX;
