@@ -135,10 +135,10 @@ namespace Stockman
 					}
 
 					if (sDatos.Length > 30)
-						tLIN.sAUTOSN = (sDatos[30]).Trim();
+						tLIN.sAUTOSN = sDatos[30].Trim();
 
 					if (sDatos.Length > 31)
-						tLIN.sPEDPROM = (sDatos[31]).Trim();
+						tLIN.sPEDPROM = sDatos[31].Trim();
 
 					// Fields 32 and 33 are read together, so a line with exactly 33 fields throws
 					// and is rejected.
@@ -228,23 +228,21 @@ namespace Stockman
 			}
 			/// <summary>
 			/// Fills the scan's flags and pending totals from every OK line with the scanned
-			/// article code. For outgoing orders only the selected position is checked. iEPO must
-			/// be incremented on every pass so it stays equal to the list index compared with
-			/// iSelART.
+			/// article code. For outgoing orders only the selected position (iSelART) is checked.
 			/// </summary>
 			public bool VerLista(TPistola tPIS, string sMODFAB, string sPEDCAR)
 			{
 				tPIS.bOKI = false; tPIS.bAUM = false; tPIS.bEXI = false;
 				tPIS.bENC = false; tPIS.bREP = false; tPIS.bOBL = false;
 				tPIS.iUniPEN = 0; tPIS.fKilPEN = 0;
-				int iEPO = 0;
+				int iPOS = 0;
 				foreach ( TArticulo tLIN in LstART )
 				{
 					if (tLIN.sARTCOD == tPIS.sARTCOD && tLIN.bARTOKI)
 					{
 						if (iAccART == ACC_SAL)
 						{
-							if (iEPO == iSelART && tLIN.iUNISER - tPIS.iEANUNI >= 0)
+							if (iPOS == iSelART && tLIN.iUNISER - tPIS.iEANUNI >= 0)
 							{
 								tPIS.bOKI = true;
 								break;
@@ -346,7 +344,7 @@ namespace Stockman
 
 						}
 					}
-					iEPO++;
+					iPOS++;
 				}
 				return tPIS.bOKI;
 			}			
@@ -466,7 +464,7 @@ namespace Stockman
 											}
 										}
 									}
-									else if ( tPIS.bREP || tPIS.bAUM || iFRM == 8 )
+									else if ( tPIS.bREP || tPIS.bAUM || iFRM == Global.FRM_EART )
 									{
 										if (sMODFAB == "S" && tART.iARTUCJ != 0)
 										{
@@ -532,7 +530,7 @@ namespace Stockman
 													// Only part of the units fit: kilos are taken in
 													// proportion, e.g. 10 kg over 5 units with 3 pending
 													// books 6 kg.
-													float fKIL = ((tPIS.fEANKIL / (float)tPIS.iEANUNI) * (float)iPENU);
+													float fKIL = ((tPIS.fEANKIL / tPIS.iEANUNI) * iPENU);
 													tART.fKILSER += fKIL;
 													tPIS.fEANKIL -= fKIL;
 												}
@@ -549,8 +547,8 @@ namespace Stockman
 								case EST_ROJO:
 									// A full or empty line only takes the scan when nothing is
 									// pending elsewhere, the lot matches, and the line is priced,
-									// an added line, or iFRM is 8.
-									if ( tPIS.iUniPEN == 0 && tPIS.fKilPEN == 0 && tPIS.sEANLOT == tART.sARTLOT && (!tART.fPEDPRE.Equals(0) || tART.sPEDLIN == "999" || iFRM == 8) )
+									// an added line, or iFRM is FRM_EART.
+									if ( tPIS.iUniPEN == 0 && tPIS.fKilPEN == 0 && tPIS.sEANLOT == tART.sARTLOT && (!tART.fPEDPRE.Equals(0) || tART.sPEDLIN == "999" || iFRM == Global.FRM_EART) )
 									{
 										if ( tART.sARTUK == "K" )
 										{

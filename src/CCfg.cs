@@ -27,8 +27,6 @@ namespace Stockman
 			#region constructor
 			public CCfg()
 			{
-				// The device number is read before the paths are built so Save stores this
-				// device's code.
 				sPDACOD = CDeviceCE.GetDeviceNumber() ;
 				sPath = Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location );
 				sPath += "\\";
@@ -59,7 +57,7 @@ namespace Stockman
 			}
 			/// <summary>
 			/// Loads stockman.cfg. If it is missing, the backup copy is first restored from the
-			/// memory card folder. Unknown keys are ignored, and a line with no '÷' throws and
+			/// memory card folder. Unknown keys are ignored, and a known key with no '÷' throws and
 			/// makes the whole load fail.
 			/// </summary>
 			public bool LoadCFG()

@@ -41,15 +41,15 @@ public class CLote
         TLote tLOT = new TLote();
         try
             {
-            string[] s = sLOT.Split('#');
-            tLOT.sARTCOD = s[0].Trim();
-            tLOT.sLOTCOD = s[1].Trim();
-            tLOT.sLOTULT = s[2].Trim();
-            // With exactly four fields s[4] throws; sLOTMAX is kept and sLOTCAD stays "".
-            if (s.Length >3)
+            string[] vLOT = sLOT.Split('#');
+            tLOT.sARTCOD = vLOT[0].Trim();
+            tLOT.sLOTCOD = vLOT[1].Trim();
+            tLOT.sLOTULT = vLOT[2].Trim();
+            // With exactly four fields vLOT[4] throws; sLOTMAX is kept and sLOTCAD stays "".
+            if (vLOT.Length >3)
                 {
-                tLOT.sLOTMAX = s[3].Trim();
-                tLOT.sLOTCAD = s[4].Trim();
+                tLOT.sLOTMAX = vLOT[3].Trim();
+                tLOT.sLOTCAD = vLOT[4].Trim();
                 }
             }
         catch { }

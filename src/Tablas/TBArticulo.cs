@@ -82,10 +82,10 @@ namespace Stockman.Tablas
                 cART.iARTUCJ = int.Parse(vART[3]);
                 // Hundredths become units, so 1250 gives 12.5; the next three fields use the same
                 // scale.
-                cART.fARTPESO = float.Parse(vART[4]) / (float)100;
-                cART.fARTDESV = float.Parse(vART[5]) / (float)100;
-                cART.fARTMINP = float.Parse(vART[6]) / (float)100;
-                cART.fARTMAXP = float.Parse(vART[7]) / (float)100;
+                cART.fARTPESO = float.Parse(vART[4]) / 100;
+                cART.fARTDESV = float.Parse(vART[5]) / 100;
+                cART.fARTMINP = float.Parse(vART[6]) / 100;
+                cART.fARTMAXP = float.Parse(vART[7]) / 100;
                 cART.sPROCOD = vART[8].Trim();
                 cART.sARTREF = vART[9].Trim();
                 cART.sPRODES = vART[10].Trim();
@@ -128,9 +128,9 @@ namespace Stockman.Tablas
             {
                 DcART[sCOD].iUNICOM = int.Parse(vART[1]);
                 // Kilos arrive in hundredths, so 1234 gives 12.34.
-                DcART[sCOD].dKILCOM = (decimal)decimal.Parse(vART[2]) / (decimal)100;
+                DcART[sCOD].dKILCOM = decimal.Parse(vART[2]) / 100;
                 DcART[sCOD].iUNIDEP = int.Parse(vART[3]);
-                DcART[sCOD].dKILDEP = (decimal)decimal.Parse(vART[4]) / (decimal)100;
+                DcART[sCOD].dKILDEP = decimal.Parse(vART[4]) / 100;
             }
         }
 

@@ -39,7 +39,7 @@ namespace Stockman.Tablas
                 // Integer division drops the remainder: 250 gives 2, and 99 gives 0.
                 cEAN.iEANUNI = int.Parse(vEAN[3]) / 100;
                 // Thousandths become units, so 1500 gives 1.5.
-                cEAN.fEANKIL = float.Parse(vEAN[4]) / (float)1000;
+                cEAN.fEANKIL = float.Parse(vEAN[4]) / 1000;
                 cEAN.iEANGS1 = int.Parse(vEAN[5]);
                 cEAN.iEANGS2 = int.Parse(vEAN[6]);
                 cEAN.iEANGS3 = int.Parse(vEAN[7]);

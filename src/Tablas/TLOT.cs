@@ -49,11 +49,11 @@ namespace Stockman.Tablas
             TLOT tLOT = new TLOT();
             try
             {
-                string[] sLOTCOD = sLOT.Split('#');
-                tLOT.sARTCOD = sLOTCOD[0].Trim();
-                tLOT.sLOTCOD = sLOTCOD[1].Trim();
-                tLOT.sLOTMAX = sLOTCOD[3].Trim();
-                tLOT.sLOTCAD = sLOTCOD[4].Trim();
+                string[] vLOT = sLOT.Split('#');
+                tLOT.sARTCOD = vLOT[0].Trim();
+                tLOT.sLOTCOD = vLOT[1].Trim();
+                tLOT.sLOTMAX = vLOT[3].Trim();
+                tLOT.sLOTCAD = vLOT[4].Trim();
             }
             catch
             {
@@ -76,18 +76,18 @@ namespace Stockman.Tablas
                 ArrayList LstLOT = null;
                 if (DcART.ContainsKey(tADD.sARTCOD))
                 {
-                    bool bExiste = true;
+                    bool bNuevo = true;
                     LstLOT = DcART[tADD.sARTCOD];
                     foreach (TLOT tLOT in LstLOT)
                     {
                         if (tLOT.sLOTCOD == tADD.sLOTCOD)
                         {
-                            bExiste = false;
+                            bNuevo = false;
                             break;
                         }
                     }
 
-                    if (bExiste) 
+                    if (bNuevo) 
                     {
                         LstLOT.Add(tADD);
                     }

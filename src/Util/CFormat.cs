@@ -192,18 +192,17 @@ namespace Stockman.Util
 		}
         public string FechaTrabajoShort()  
         {
-            string sFEC = FechaTrabajo();
-            return sFEC.Substring(2);
+            return FechaTrabajo().Substring(2);
         }
         public string FechaTrabajo()  
 		{
 			string sREA = "0000";
-			int iVAL = dtTRA.Year;
-			int iDIG = dtTRA.Month;
+			int iANO = dtTRA.Year;
+			int iMES = dtTRA.Month;
 			int iDIA = dtTRA.Day;
 			string sRES = "";
-			sRES += sREA.Substring(0, 4 - iVAL.ToString().Length) + iVAL.ToString();
-			sRES += sREA.Substring(0, 2 - iDIG.ToString().Length) + iDIG.ToString();
+			sRES += sREA.Substring(0, 4 - iANO.ToString().Length) + iANO.ToString();
+			sRES += sREA.Substring(0, 2 - iMES.ToString().Length) + iMES.ToString();
 			sRES += sREA.Substring(0, 2 - iDIA.ToString().Length) + iDIA.ToString();
 			return sRES;
 		}

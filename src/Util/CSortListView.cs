@@ -27,10 +27,10 @@ namespace Stockman.Util
                 {
                 bASC = !bASC;
                 }
-            int i = listViewORD.Items.Count;
+            int iNUM = listViewORD.Items.Count;
             listViewORD.BeginUpdate();
             ArrayList sortedList = new ArrayList();
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < iNUM; j++)
                 {
                 sortedList.Add(new SortWrapper(listViewORD.Items[j], iCOL));
                 }
@@ -40,7 +40,7 @@ namespace Stockman.Util
             // Items are cleared and re-added in sorted order between BeginUpdate and EndUpdate to
             // avoid redrawing per item.
             listViewORD.Items.Clear();
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < iNUM; j++)
                 listViewORD.Items.Add(((SortWrapper)sortedList[j]).sortItem);
             listViewORD.EndUpdate();
             }

@@ -67,7 +67,7 @@ namespace Stockman.ZSocket
 		private int lTXT        = 0;					// Longitud del mensaje
 		private int lFIC        = 0;                 // Longitud del fichero
 		private int lBYT        = 0;                 // Longitud Buffer Bytes
-		private byte[] BtCAB    = new byte[8];       // Buffer cabecera mensaje
+		private byte[] BtCAB    = new byte[LEN_CAB]; // Buffer cabecera mensaje
         private Mensaje zMSG    = null;              // Objeto mensaje
 	
         #endregion
